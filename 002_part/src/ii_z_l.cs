@@ -24,7 +24,10 @@ public partial class ii_z_l
         dir_s = to_c_s ( Path.DirectorySeparatorChar );
         os_drive_s = Environment.GetEnvironmentVariable ( "II_DRIVE" ) ?? ( 'W' == os_c ? "C:" : "" );
         version_n = new ii_version_l ( this );
+        setting_v ( );
     }
+
+    partial void setting_v ( );
 
     public string main_program_s = "";
     public ArrayList s_arg_a = new ArrayList ( );
