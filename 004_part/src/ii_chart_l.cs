@@ -39,7 +39,7 @@ public class ii_chart_l
     /// <summary>
     /// Writes all group, setting and enumeration entries in a fixed order. Each block first sets
     /// no_s and class_s, and only then writes its rows. Returns rc_b, which w_v(string) sets to
-    /// true when a write fails.
+    /// false when a write fails.
     /// </summary>
     public bool go_b()
     {
@@ -671,7 +671,7 @@ public class ii_chart_l
     /// Every write funnels through here. In help mode each line gets a "&lt;br&gt;" prefix. A
     /// failed write sets rc_b, which go_b returns.
     /// </summary>
-    public static void w_v(string s_si) { if ( ! write_n.write_b( ( 1 != help ? "" : "<br>" ) + s_si) ) { rc_b = true; } }
+    public static void w_v(string s_si) { if ( ! write_n.write_b( ( 1 != help ? "" : "<br>" ) + s_si) ) { rc_b = false; } }
 
     /// <summary>
     /// Converts a Pascal-case name into upper case with underscores: an underscore goes before
@@ -708,7 +708,7 @@ public class ii_chart_l
     }
 
     /// <summary>
-    /// Starts as true, and w_v(string) only ever sets it to true.
+    /// Starts as true; w_v(string) sets it to false when a write fails.
     /// </summary>
     private static bool rc_b = true;
     private static int help;
