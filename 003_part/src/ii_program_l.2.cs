@@ -1423,6 +1423,7 @@ else{
 z_p.prog_n.i=ll_n1_i; 
 ll_5_i=LOOP_o; // ---------- 
 }//if
+continue;
 }
 else{
 if(LOOP_m>=ll_5_i){

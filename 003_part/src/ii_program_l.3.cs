@@ -1,7 +1,4 @@
-using IBM.Data.DB2.Core;
-using MySqlConnector;
 using Npgsql;
-using Oracle.ManagedDataAccess.Client;
 using System.Collections;
 using System.Data.Odbc;
 using System.Transactions;

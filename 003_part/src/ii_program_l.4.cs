@@ -2308,7 +2308,7 @@ if ( z_p.starts_with_b( key_s , "_" ) )
 			raw_i = 1;
 			case_i = 2;
 			}
-		else if ( -1 != ( arg_start = z_p.index2c_i( key_s , '(' ) + 1 ) )
+		else if ( 0 != ( arg_start = z_p.index2c_i( key_s , '(' ) + 1 ) )
 			{
 			plain_i = 1;
 			}
@@ -3527,7 +3527,7 @@ if ( z_p.starts_with_b( key_s , "$" ) )
 						value_s = z_p.at_s( z_p.at_pr( z_mt_p.program_list_n.pr_a , pr_ix ).s_sql0_a , --i );
 						}
 					i = 1 + i % z_p.at_pr( z_mt_p.program_list_n.pr_a , pr_ix ).sql_column_cnt_ix[ 0 ];
-					if ( z_p.at_pr( z_mt_p.program_list_n.pr_a , pr_ix ).z_p.count_da_i( da_data_a ) > i )
+					if ( z_p.count_da_i( z_p.at_pr( z_mt_p.program_list_n.pr_a , pr_ix ).da_data_a ) > i )
 						{
 						type_c_ni.c = z_p.at_s_c( z_p.at_da( z_p.at_pr( z_mt_p.program_list_n.pr_a , pr_ix ).da_data_a , i ).type1_s , 0 );
 						}
