@@ -393,6 +393,7 @@ ll_5_i=PROGRAM_b; // ----------
 }
 else if(2==ll_cnt_i){
 ll_cnt_i=0; 
+for(;z_p.prog_n.i<z_p.length(z_p.prog_s_n.s)&&' '==z_p.at_s_c(z_p.prog_s_n.s,z_p.prog_n.i);z_p.prog_n.i+=1){}
 ll_5_i=PROGRAM_b; // ---------- 
 }
 else{
