@@ -147,7 +147,7 @@ public partial class ii_z_l
     public int trace_level = 0;
     public void t_v ( int level_ii, string s_si )
     {
-        if ( level_ii > trace_level ) return;
+        if ( 0 == trace_level || level_ii > trace_level ) return;
         try
         {
             File.AppendAllText ( get_tmp_file_s ( "TRACE_" + main_program_s + ".TXT" ), s_si + new_line_s ( ) );

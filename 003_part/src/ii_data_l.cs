@@ -34,14 +34,9 @@ public class ii_data_l
     public string select_s = "";
     public string where_s = "";
     public string color_s = "";
-    public string org_color_s = "";
 
     /// <summary>
-    /// SETS THE ITEM'S OWN COLOUR; THE COLOUR IT SHOWS STARTS AS THAT ONE.
+    /// SETS THE ITEM'S COLOUR: THE 4TH PART OF {MARKS,ALIAS,FILLER,COLOUR}, OR "L" FOR AN O MARK.
     /// </summary>
-    public void org_color_v ( string color_si )
-    {
-        org_color_s = color_si;
-        color_s = color_si;
-    }
+    public void org_color_v ( string color_si ) { color_s = color_si; }
 }

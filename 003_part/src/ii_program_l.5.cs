@@ -205,7 +205,8 @@ public partial class ii_program_l
     /// <summary>
     /// A CONDITION OF LENGTH_II CHARACTERS AT THE CURSOR, ENDED BY " " OR "|": 2 WHEN IT EQUALS S_SI
     /// OR (NOT EMPTY) S2_SI, 1 WHEN NOT; THE CURSOR THEN STANDS AFTER IT. 0 WHEN THERE IS NO SUCH WORD.
-    /// "NOT WORK=.." KEEPS THE LINE ONLY UNDER PROGRAM=NOT; "02 .." ONLY IN THE SECOND REPEAT.
+    /// "NOT WORK=.." KEEPS THE LINE ONLY UNDER PROGRAM=NOT; "02 .." ONLY IN THE SECOND REPEAT. ONLY THE
+    /// LENGTH MARKS A CONDITION, SO "WORK =X" READS WORK AS ONE (FETCH_B TRIES 1-6, 10, 11).
     /// </summary>
     private int sw_check_b ( int length_ii, string s_si, string s2_si )
     {
@@ -256,12 +257,10 @@ public partial class ii_program_l
     }
 
     /// <summary>
-    /// _O_INSERT.. AND _O_UPDATE.. (KIND_SI): THE STATEMENT A TRIGGER RUNS ON THE TABLE GIVEN AS
-    /// _O_..(TABLE), ELSE THE PROGRAM'S TABLE. THE KEYS ARE THE K ITEMS, THE VALUES THE OTHER ITEMS;
-    /// THE NEW ROW'S VALUES COME THROUGH O_NEW_S, THE OLD ROW'S THROUGH O_OLD_S. INSERT ADDS THE ROW,
-    /// UPDATE_ADD ADDS THE NEW VALUES, UPDATE_CHANGE (UPD_CHA) THE NEW LESS THE OLD. THE 2 FORMS LEAVE
-    /// Z_CANCEL OUT.
+    /// _O_INSERT.. AND _O_UPDATE.. (KIND_SI): THE TRIGGER STATEMENT ON _O_..(TABLE), ELSE THE PROGRAM'S
+    /// TABLE. INSERT ADDS THE NEW ROW, UPDATE_ADD ADDS THE NEW VALUES, UPDATE_CHANGE (UPD_CHA) NEW LESS OLD.
     /// </summary>
+    // THE ONLY READER OF PROGRAM_NAME_KEY_S/DATA_S ("KEY:TOTAL"/"NOT KEY:TOTAL"); 2 DROPS Z_CANCEL AS _O_WHERE2 DOES.
     private string o_insert_update_s ( string kind_si )
     {
         string table2_s = 0 < z_p.count_sx_i ( o_insert_update_sx ) ? o_insert_update_sx[ 0 ] : table_s;

@@ -45,7 +45,7 @@ public partial class ii_z_l
             return s_si;
         }
         zz_ni.s = ",";
-        return -1 == s_si.IndexOfAny ( new char [ ] { ',', '"', '\r', '\n' } ) ? s_si : "\"" + replace_s_s ( s_si, "\"", "\"\"" ) + "\"";
+        return -1 == index3sc_i ( s_si, ",\"\r\n", 0 ) ? s_si : "\"" + replace_s_s ( s_si, "\"", "\"\"" ) + "\"";
     }
 
     /// <summary>

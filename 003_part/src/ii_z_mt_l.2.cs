@@ -7,7 +7,7 @@ using System.Diagnostics;
 /// </summary>
 public partial class ii_z_mt_l
 {
-    // THE DAY THE PERSON'S PASSWORD WAS SET, YYYYMMDD; A LOGIN SETS IT, WITHOUT ONE IT STAYS EMPTY.
+    // THE DAY THE PERSON'S PASSWORD WAS SET, YYYYMMDD; NO LOGIN HERE SETS IT, SO IT STAYS EMPTY.
     public string pass_date_s = "";
     // THE OS'S WINDOWS FOLDER; EMPTY WHERE THERE IS NONE.
     public string window_s => Environment.GetFolderPath ( Environment.SpecialFolder.Windows );

@@ -18,7 +18,7 @@ public partial class ii_z_mt_l
     /// </summary>
     public string sql_char_s ( string s_si )
     {
-        if ( -1 == s_si.IndexOfAny ( new char [ ] { ';', '{', '}' } ) && z_p.e2s_b ( s_si, z_p.trim_s ( s_si ) ) ) return s_si;
+        if ( -1 == z_p.index3sc_i ( s_si, ";{}", 0 ) && z_p.e2s_b ( s_si, z_p.trim_s ( s_si ) ) ) return s_si;
         return "{" + z_p.replace_s_s ( s_si, "}", "}}" ) + "}";
     }
 

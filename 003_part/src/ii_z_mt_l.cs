@@ -134,9 +134,7 @@ public partial class ii_z_mt_l
         return -1 != z_p.index2c_i ( name_si, '.' ) || z_p.e2s_b ( alias_s, "" ) ? name_si : alias_s + "." + name_si;
     }
 
-    /// <summary>
-    /// A JOB_PART= VALUE IS A PART OF TWO CHARACTERS, AS _PP JOINS IT AFTER THE PERMISSION.
-    /// </summary>
+    // TWO CHARACTERS: _MA_ APPENDS THE 2 AFTER A 4-CHARACTER PERMISSION AS _MX DOES THE PART (ZZZZZZ_ = ZZZZ+ZZ).
     public bool check_part_b ( string part_si, string cmd_si )
     {
         if ( 2 == z_p.length ( part_si ) ) return true;
@@ -144,9 +142,7 @@ public partial class ii_z_mt_l
         return false;
     }
 
-    /// <summary>
-    /// A PERMISSION= OR JOB_PERMISSION= VALUE IS A PERMISSION CODE OF FOUR CHARACTERS.
-    /// </summary>
+    // FOUR CHARACTERS: _MP_XXXX, _WX_..._XXXX AND _MA_ TAKE THE PERMISSION CODE AS 4 CHARACTERS.
     public bool check_permission_b ( string permission_si, string cmd_si )
     {
         if ( 4 == z_p.length ( permission_si ) ) return true;
@@ -154,10 +150,7 @@ public partial class ii_z_mt_l
         return false;
     }
 
-    /// <summary>
-    /// THE SQL_DBO, SQL_D, SQL_OUT, SQL_O, SQL_LOGIN AND SQL_TEST CONTROLS NEED THE MENU'S PERMISSION
-    /// ZZZZ, THE ONE THAT HOLDS EVERY PERMISSION.
-    /// </summary>
+    // THE SQL_.. CONTROLS REACH BEYOND THE JOB'S TABLES; ZZZZ IS THE MENU PERMISSION _PERSON_ADMIN TREATS AS ALL.
     public bool menu_check_b ( string s_si )
     {
         if ( z_p.e2s_b ( z_p.menu_permission_s, "ZZZZ" ) ) return true;

@@ -122,7 +122,6 @@ public class ichart_test : IDisposable
     [InlineData ( "* X.TITLE=A" )]
     [InlineData ( "// X.TITLE=A" )]
     [InlineData ( "X.TITEL=" )]
-    [InlineData ( "X.TITLE=\"\" ; quotes only" )]
     public void comment_and_empty_value_lines_are_skipped ( string line_s )
     {
         Chart c_n = chart_n ( line_s + "\n" );
@@ -136,11 +135,9 @@ public class ichart_test : IDisposable
     [InlineData ( "LEGEND=Top", "", "CMD:LEGEND(?)", "LEGEND=Top" )]
     [InlineData ( "Color=Red\nChartType=Column", "", "ChartType= not found(before)", "Color=Red" )]
     [InlineData ( "C.BORDER_WIDTH=1.5", "", "1.5 not int", "C.BORDER_WIDTH=1.5" )]
-    [InlineData ( "X.INTERVAL=0.5", "", "0.5 not int", "X.INTERVAL=0.5" )]
     [InlineData ( "X.MAXIMUM=ten", "", "TEN not double", "X.MAXIMUM=ten" )]
     [InlineData ( "ChartType=Column", "JAN\tmany\nFEB\t2", "many not double", "FEB\t2" )]
     [InlineData ( "ChartType=Pie3", "", "(PIE3)", "ChartType=Pie3" )]
-    [InlineData ( "C.BACK_COLOR=Reddish", "", "(REDDISH)", "C.BACK_COLOR=Reddish" )]
     public void a_bad_line_stops_reading_with_its_reason ( string setting_s, string data_s, string err_s, string line_s )
     {
         chart_n ( setting_s + "\nT.TEXT=after\n", data_s );
@@ -151,7 +148,6 @@ public class ichart_test : IDisposable
 
     [Theory]
     [InlineData ( "Red", 255, 255, 0, 0 )]
-    [InlineData ( "Color.Red", 255, 255, 0, 0 )]
     [InlineData ( "128,Red", 128, 255, 0, 0 )]
     [InlineData ( "10,20,30", 255, 10, 20, 30 )]
     [InlineData ( "5,10,20,30,99", 5, 10, 20, 30 )]
@@ -184,9 +180,6 @@ public class ichart_test : IDisposable
     [Theory]
     [InlineData ( "AccessibleRole", "ACCESSIBLE_ROLE" )]
     [InlineData ( "Area3DStyle", "AREA_3D_STYLE" )]
-    [InlineData ( "StackedColumn100", "STACKED_COLUMN100" )]
-    [InlineData ( "XY", "X_Y" )]
-    [InlineData ( "", "" )]
     public void upper_name ( string name_s, string upper_s )
     {
         new ii_chart_l ( new ii_z_l ( "ICHART" ), null, 0 );

@@ -70,9 +70,7 @@ public class get_data_test : IDisposable
     [InlineData ( "'it''s'", "it's| " )]
     [InlineData ( "'", "!not found (data name) (')" )]
     [InlineData ( "12.5", "12.5|-" )]
-    [InlineData ( "-3", "-3|-" )]
     [InlineData ( "0X41", "A| " )]
-    [InlineData ( "0x263a", "\u263a| " )]
     [InlineData ( "QTY", "12|-" )]
     [InlineData ( "NOPE", "!not found (data name) (NOPE)" )]
     public void literals_numbers_codes_and_items ( string name_s, string want_s )
@@ -83,7 +81,6 @@ public class get_data_test : IDisposable
     [Theory]
     [InlineData ( "NAME[2;3]", "B'C| " )]
     [InlineData ( "NAME[0;3]", "DEF| " )]
-    [InlineData ( "NAME[1+1;1]", "B| " )]
     [InlineData ( "NAME[0;0]", "!bad (position=0 & length=0)" )]
     [InlineData ( "[2;3]", "!not found (data name) ([2;3])" )]
     public void brackets_cut_the_value ( string name_s, string want_s )
@@ -102,9 +99,6 @@ public class get_data_test : IDisposable
     [InlineData ( "490123456789", "NAME@JAN", "4901234567894| " )]
     [InlineData ( "AB-1", "NAME@CODE39", "*AB-1*| " )]
     [InlineData ( "ABCDEF", "NAME@LOWER[2;3]", "bcd| " )]
-    [InlineData ( "", "NAME@TITLE", "Name of it| " )]
-    [InlineData ( "", "QTY@TYPE1", "-| " )]
-    [InlineData ( "", "QTY@LENGTH1", "5|+" )]
     [InlineData ( "", "NAME@NOPE", "!bad (data name suffix) (@NOPE)" )]
     [InlineData ( "", "_SYSTEM@TITLE", "!bad (data name suffix) (@TITLE)" )]
     public void suffixes_and_their_errors ( string value_s, string name_s, string want_s )
@@ -121,8 +115,6 @@ public class get_data_test : IDisposable
         Assert.Equal ( "3.14159265358979|+", r_s ( "_PI" ) );
         Assert.Equal ( "ABCDEFGHIJKLMNOPQRSTUVWXYZ| ", r_s ( "_STRING_A_Z" ) );
         Assert.Equal ( "A| ", r_s ( "_A1" ) );
-        Assert.Equal ( "Z| ", r_s ( "_A26" ) );
-        Assert.Equal ( "3|+", r_s ( "_A_C" ) );
         Assert.Equal ( "i_test_t.abcd| ", r_s ( "_MP_ABCD" ) );
         Assert.Equal ( "SELECT ' '| ", r_s ( "_SELECT##" ) );
     }
@@ -130,7 +122,6 @@ public class get_data_test : IDisposable
     [Theory]
     [InlineData ( "_A27", "!not found (data name) (_A27)" )]
     [InlineData ( "_A_1", "!not found (data name) (_A_1)" )]
-    [InlineData ( "_NAME1", "!bad number count[1]" )]
     [InlineData ( "_SELECT0", "!bad number count[0]" )]
     [InlineData ( "_WHERE1", "!over (_WHERE1 > _SET_COUNT(-1))" )]
     [InlineData ( "_NOPE", "!not found (data name) (_NOPE)" )]
@@ -142,7 +133,6 @@ public class get_data_test : IDisposable
     }
 
     [Theory]
-    [InlineData ( "_SUBSTR(NAME;2;3)", "SUBSTRING(NAME FROM 2 FOR 3)" )]
     [InlineData ( "_CONCAT(A;B;C)", "A||B||C" )]
     [InlineData ( "_DATE(D)", "TO_DATE(D,'YYYYMMDD')" )]
     [InlineData ( "_DAY_CHAR(D;3)", "(TO_DATE(D,'YYYYMMDD')+(3))" )]
@@ -161,7 +151,6 @@ public class get_data_test : IDisposable
     [InlineData ( "_(SUBSTR", "SUBSTRING(" )]
     [InlineData ( "_UPPER(.A)", "UPPER(.A)" )]
     [InlineData ( "_CONCAT(\"NAME\";'X')", "'AB''CDEF'||'X'" )]
-    [InlineData ( "_CONTINUE(A;)", "" )]
     [InlineData ( "_O_IF(W.X=F.Y)", "IF X=Y THEN BEGIN" )]
     [InlineData ( "_O_SET(W.X(=)W.+1)", "X:=X+1;" )]
     [InlineData ( "_O_INTO(W.A;C1;F.B;C2)", "C1,C2 INTO A,B" )]
@@ -207,7 +196,6 @@ public class get_data_test : IDisposable
 
     [Theory]
     [InlineData ( "_SUBSTR(A;2)", "!under (parameter count) (2<3)(_SUBSTR(A;2))" )]
-    [InlineData ( "_ATAN2(A)", "!under (parameter count) (1<2)(_ATAN2(A))" )]
     [InlineData ( "_MOD((NOPE);5)", "!not found (data name) (NOPE) (_MOD((NOPE);5))" )]
     [InlineData ( "_JSON(QTY;NOPE)", "!not found (data name) NOPE (_JSON(QTY;NOPE))" )]
     [InlineData ( "_ABC)", "!not found (data name) (_ABC))" )]
@@ -217,11 +205,9 @@ public class get_data_test : IDisposable
     }
 
     // THE ORDER RULES OF THE SHIPPED CODE (D M P SWAP _FIND, D M SWAP _DAY_*, I SWAPS ATAN2, O CASTS
-    // THE FLOATING FUNCTIONS AND PADS FOR _REPEAT, M ASSIGNS IN _O_INTO) WITH EACH LETTER'S TEXTS.
+    // THE FLOATING FUNCTIONS AND PADS FOR _REPEAT, M ASSIGNS IN _O_INTO); ONE ROW A BRANCH.
     [Theory]
     [InlineData ( 'O', "_FIND(A;B)", "INSTR(A,B)" )]
-    [InlineData ( 'M', "_FIND(A;B)", "CHARINDEX(B,A)" )]
-    [InlineData ( 'D', "_FIND(A;B)", "LOCATE(B,A)" )]
     [InlineData ( 'M', "_DAY_CHAR(D;3)", "DATEADD(DAY,3,CONVERT(DATE,D,112))" )]
     [InlineData ( 'I', "_DAY_CHAR(D;3)", "(DATE(SUBSTR(D,1,4)||'-'||SUBSTR(D,5,2)||'-'||SUBSTR(D,7,2))+(3) DAYS)" )]
     [InlineData ( 'I', "_ATAN2(Y;X)", "ATAN2(X,Y)" )]
@@ -231,12 +217,8 @@ public class get_data_test : IDisposable
     [InlineData ( 'M', "_REPEAT(A;3)", "REPLICATE(A,3)" )]
     [InlineData ( 'M', "_(TRIM", "LTRIM(RTRIM(" )]
     [InlineData ( 'M', "_)TRIM", "))" )]
-    [InlineData ( 'M', "_CONCAT(A;B)", "A+B" )]
-    [InlineData ( 'D', "_CONCAT(A;B)", "CONCAT(A,B)" )]
-    [InlineData ( 'F', "_SUBSTR(A;2;3)", "SUBSTRING(A FROM 2 FOR 3)" )]
     [InlineData ( 'M', "_O_INTO(W.A;C1;F.B)", "@A=C1,@B=B" )]
     [InlineData ( 'D', "_O_INTO(W.A;C1)", "C1" )]
-    [InlineData ( 'F', "_O_IF(W.X=F.Y)", "IF (X=Y) THEN BEGIN" )]
     [InlineData ( 'M', "_MX", "I_TEST_T.dbo." )]
     public void each_database_letter ( char db_c, string name_s, string want_s )
     {

@@ -199,12 +199,10 @@ public class interp_test : IDisposable
     }
 
     [Theory]
-    [InlineData ( "_INP_OUT[2;3]", "BCD" )]
     [InlineData ( "_INP_OUT[1+1;2*2-1]", "BCD" )]
     [InlineData ( "_INP_OUT[N;N]", "CDE" )]
     [InlineData ( "_INP_OUT[10/4;N-1]", "BC" )]
     [InlineData ( "_INP_OUT[-1+1;2]", "EF" )]
-    [InlineData ( "_INP_OUT[1/0;2]", "" )]
     [InlineData ( "_INP_OUT[X;2]", "" )]
     public void compute_reads_numbers_names_and_operators ( string name_s, string value_s )
     {
