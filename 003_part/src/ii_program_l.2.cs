@@ -982,6 +982,11 @@ sw_data=SW_WORK_3;
 da_work_data_p=z_p.add_da(da_work_a,new ii_data_l(z_p)); 
 ll_5_i=WORK_h; // ---------- 
 }
+// data=,set= ---------- 
+else if(z_p.e3s_b(cmd_s,"DATA","SET")){
+da_work_data_p=z_p.add_da(z_p.e2s_b(cmd_s,"DATA")?da_data_a:da_set_a,new ii_data_l(z_p)); 
+ll_5_i=WORK_h; // ---------- 
+}
 // control= ---------- 
 else if(z_p.e2s_b(cmd_s,"CONTROL")){
 z_mt_p.edit_b(z_p.prog_s_n,z_p.prog_s_n.s); //TAB->" " 

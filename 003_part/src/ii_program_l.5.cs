@@ -154,6 +154,7 @@ public partial class ii_program_l
         z_mt_p = z_mt_ni;
         now_kind_s = "";
         z_p.add_da ( da_data_a, new ii_data_l ( this ) );
+        if ( 0 == z_p.count_da_i ( z_p.da_common_a ) ) z_p.add_da ( z_p.da_common_a, new ii_data_l ( this ) );
         for ( i = 0; END_3 >= i; i++ )
         {
             z_p.add_da ( da_etc_a, new ii_data_l ( this ) );
@@ -285,8 +286,8 @@ public partial class ii_program_l
         }
         if ( z_p.starts_with_b ( kind_si, "_O_INSERT" ) )
         {
-            return "INSERT INTO " + table2_s + "(" + name_s + ( two_b ? "" : ",Z_CANCEL" ) + ") VALUES(" + value_s
-                + ( two_b ? "" : ",' '" ) + ")";
+            return "INSERT INTO " + table2_s + "(" + name_s + ( two_b ? "" : ( z_p.e2s_b ( name_s, "" ) ? "" : "," ) + "Z_CANCEL" ) + ") VALUES(" + value_s
+                + ( two_b ? "" : ( z_p.e2s_b ( value_s, "" ) ? "" : "," ) + "' '" ) + ")";
         }
         return "UPDATE " + table2_s + " SET " + set_s + where_s
             + ( two_b ? "" : ( z_p.e2s_b ( where_s, "" ) ? " WHERE " : " AND " ) + "Z_CANCEL=' '" );

@@ -63,7 +63,7 @@ public class ii_program_sql_l
 
     private string sql_now_s ( )
     {
-        if ( 0 != sql_i ( s_catalog_a, "SELECT CURRENT_TIMESTAMP" + z_mt_p.db_n.from_dual_s ) || 0 == z_p.count_s_i ( s_catalog_a ) ) return "";
+        if ( 0 != sql_i ( s_catalog_a, "SELECT " + z_mt_p.db_n.now17_s + z_mt_p.db_n.from_dual_s ) || 0 == z_p.count_s_i ( s_catalog_a ) ) return "";
         return z_p.at_s ( s_catalog_a, 0 );
     }
 

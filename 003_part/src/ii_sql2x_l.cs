@@ -311,7 +311,7 @@ public class ii_sql2x_l	{
 					}
 					else if (-1 != sql2_z_p.index2sx_i(dbtype_sx, DataReader_n.GetDataTypeName(sql2_column)))	{
 						knj				= sql2_z_p.date_time_s(DataReader_n.GetDateTime(sql2_column), 0);
-						if (sql2_z_p.e2s_b(DataReader_n.GetDataTypeName(sql2_column), "DATE"))	{
+						if (sql2_z_p.e2s_b(sql2_z_p.upper_s(DataReader_n.GetDataTypeName(sql2_column)), "DATE"))	{
 							// A DATE column keeps the first 8 characters of the formatted value.
 							knj				= sql2_z_p.substring3_s(knj, 0, 8);
 						}

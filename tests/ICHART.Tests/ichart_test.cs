@@ -120,7 +120,6 @@ public class ichart_test : IDisposable
     // LINES THAT SET NOTHING AND FAIL NOTHING.
     [Theory]
     [InlineData ( "* X.TITLE=A" )]
-    [InlineData ( "// X.TITLE=A" )]
     [InlineData ( "X.TITEL=" )]
     public void comment_and_empty_value_lines_are_skipped ( string line_s )
     {

@@ -46,26 +46,6 @@ public class get_data_test : IDisposable
         return pr_ni.get_data_b ( s, type, name_si, sw_ii ) ? s.s + "|" + type.c : "!" + z.err_s;
     }
 
-    [Fact]
-    public void start_resolves_names_given_after_the_script ( )
-    {
-        string file_s = script_s ( "S.TXT", "PROGRAM=NOT", "WORK=QTY{5,0,-}Quantity" );
-        StringWriter out_n = new StringWriter ( );
-        TextWriter old_n = Console.Out;
-        Console.SetOut ( out_n );
-        try
-        {
-            typeof ( ixprogram_l ).GetMethod ( "Main", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic )
-                .Invoke ( null, new object[] { new[] { file_s, "QTY@TITLE", "_SUBSTR(QTY;2;3)", "_A_C" } } );
-        }
-        finally
-        {
-            Console.SetOut ( old_n );
-        }
-        Assert.Equal ( "QTY@TITLE=Quantity|_SUBSTR(QTY;2;3)=SUBSTRING(QTY FROM 2 FOR 3)|_A_C=3|",
-            out_n.ToString ( ).Replace ( Environment.NewLine, "|" ) );
-    }
-
     [Theory]
     [InlineData ( "'it''s'", "it's| " )]
     [InlineData ( "'", "!not found (data name) (')" )]

@@ -42,25 +42,51 @@ public class interp_test : IDisposable
 
     string section_s ( ii_program_l pr_n ) { return z_n.at_da ( pr_n.da_etc_a, pr_n.BEGIN_0 ).section2_s.Replace ( z_n.new_line_s ( ), "|" ); }
 
-    [Fact]
-    public void main_prints_each_name_with_its_value_and_errors_with_the_line ( )
+    // WHAT THE START (MAIN) PRINTS FOR THESE ARGUMENTS, ONE LINE A "|".
+    static string main_s ( params string[] arg_sx )
     {
         TextWriter out_n = Console.Out;
         StringWriter writer_n = new StringWriter ( );
         Console.SetOut ( writer_n );
-        MethodInfo main_n = typeof ( ixprogram_l ).GetMethod ( "Main", BindingFlags.Static | BindingFlags.NonPublic );
-        string ok_s = file_s ( "PROGRAM=NOT\nWORK=AB_CODE{10}\n" ), bad_s = file_s ( "PROGRAM=NOT\nFOO=1\n" );
         try
         {
-            main_n.Invoke ( null, new object[] { new[] { ok_s, "AB_CODE@TITLE", "AB_CODE@LENGTH1" } } );
-            main_n.Invoke ( null, new object[] { new[] { bad_s } } );
+            typeof ( ixprogram_l ).GetMethod ( "Main", BindingFlags.Static | BindingFlags.NonPublic ).Invoke ( null, new object[] { arg_sx } );
         }
         finally
         {
             Console.SetOut ( out_n );
         }
-        Assert.Equal ( "AB_CODE@TITLE=CODE\nAB_CODE@LENGTH1=10\nbad (command) (FOO)\n" + bad_s + " [000002] FOO=1\n",
-            writer_n.ToString ( ).Replace ( "\r", "" ) );
+        return writer_n.ToString ( ).Replace ( Environment.NewLine, "|" );
+    }
+
+    [Fact]
+    public void main_prints_each_name_with_its_value_and_errors_with_the_line ( )
+    {
+        string ok_s = file_s ( "PROGRAM=NOT\nWORK=AB_CODE{10}\n" ), bad_s = file_s ( "PROGRAM=NOT\nFOO=1\n" );
+        Assert.Equal ( "AB_CODE@TITLE=CODE|AB_CODE@LENGTH1=10|", main_s ( ok_s, "AB_CODE@TITLE", "AB_CODE@LENGTH1" ) );
+        Assert.Equal ( "bad (command) (FOO)|" + bad_s + " [000002] FOO=1|", main_s ( bad_s ) );
+    }
+
+    [Fact]
+    public void data_and_set_items_give_their_names_and_the_trigger_statements ( )
+    {
+        string s = file_s ( "PROGRAM=NOT\nDATA={K}ORD_NO{8,0,-}Order number\nDATA=QTY{5}\nSET=TOTAL{9,2}Total\n" );
+        Assert.Equal ( "ORD_NO@TITLE=Order number|QTY@LENGTH1=5|TOTAL@LENGTH2=2|_O_INSERT2=INSERT INTO (ORD_NO,QTY) VALUES(NEW.ORD_NO,NEW.QTY)|"
+            + "_O_UPDATE_ADD2=UPDATE  SET QTY=QTY+NEW.QTY WHERE ORD_NO=NEW.ORD_NO|",
+            main_s ( s, "ORD_NO@TITLE", "QTY@LENGTH1", "TOTAL@LENGTH2", "_O_INSERT2", "_O_UPDATE_ADD2" ) );
+        // A DATA NAME THAT A WORK ITEM HOLDS; $NAME ONLY UNDER PROGRAM=NOT; NO ITEMS, NO COMMA BEFORE Z_CANCEL.
+        s = file_s ( "PROGRAM=NOT\nWORK=A1{4}\nDATA=A1{4}\n" );
+        Assert.Equal ( "same (data name) \"A1\"|" + s + " [000003] DATA=A1{4}|", main_s ( s ) );
+        s = file_s ( "PROGRAM=OUTPUT\nDATA=$OLD{4}\n" );
+        Assert.Equal ( "bad name \"OLD\"|" + s + " [000002] DATA=$OLD{4}|", main_s ( s ) );
+        Assert.Equal ( "OLD@TITLE=OLD|_O_INSERT=INSERT INTO (Z_CANCEL) VALUES(' ')|",
+            main_s ( file_s ( "PROGRAM=NOT\nSET=$OLD{4}\n" ), "OLD@TITLE", "_O_INSERT" ) );
+    }
+
+    [Fact]
+    public void counter_answers_the_common_entry_and_the_run_goes_on ( )
+    {
+        Assert.Equal ( "_COUNTER=|X@LENGTH1=1|", main_s ( file_s ( "PROGRAM=NOT\nWORK=X{1}\n" ), "_COUNTER", "X@LENGTH1" ) );
     }
 
     [Fact]

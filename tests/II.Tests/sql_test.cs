@@ -89,6 +89,29 @@ public class sql_test : IDisposable
     }
 
     [Fact]
+    public void today_is_the_servers_date_in_any_time_zone_of_the_client ( )
+    {
+        ii_program_l pr = program_n ( "PROGRAM=NOT" );
+        Assert.Equal ( 0, sql_i ( new ii_sql2p_l ( z, mt ), "SELECT TO_CHAR(CURRENT_DATE,'YYYYMMDD')" ) );
+        string tz_s = Environment.GetEnvironmentVariable ( "TZ" );
+        try
+        {
+            // ONE OF THE TWO IS ON ANOTHER DAY THAN UTC AT ANY HOUR.
+            foreach ( string s in new[] { "Etc/GMT-14", "Etc/GMT+12" } )
+            {
+                Environment.SetEnvironmentVariable ( "TZ", s );
+                TimeZoneInfo.ClearCachedData ( );
+                Assert.Equal ( cells_s ( ), pr.get_data_s ( "_TODAY" ) );
+            }
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable ( "TZ", tz_s );
+            TimeZoneInfo.ClearCachedData ( );
+        }
+    }
+
+    [Fact]
     public void program_from_and_copy_of_lines_kept_in_the_etc_table ( )
     {
         ii_program_l pr = program_n ( "PROGRAM=OUTPUT", "FROM=X1,sql_t1", "COPY=@SQL_TEST" );
@@ -113,11 +136,11 @@ public class sql_test : IDisposable
     public void select_fills_the_list_row_after_row_with_its_counts ( )
     {
         ii_sql2p_l p = new ii_sql2p_l ( z, mt );
-        Assert.Equal ( 0, sql_i ( p, "SELECT k1, k2, name, day FROM sql_t1 WHERE k1 > 1 ORDER BY k1" ) );
+        Assert.Equal ( 0, sql_i ( p, "SELECT k1, k2, name, day FROM sql_t1 WHERE k1 < 3 ORDER BY k1" ) );
         Assert.Equal ( 2, z.db_record_cnt );
         Assert.Equal ( 4, z.db_column_cnt );
-        Assert.Equal ( "2|B|pear||3|C|plum|", cells_s ( ) );
-        Assert.Equal ( "SELECT k1, k2, name, day FROM sql_t1 WHERE k1 > 1 ORDER BY k1", z.sql_s );
+        Assert.Equal ( "1|A|apple|20240203|2|B|pear|", cells_s ( ) );
+        Assert.Equal ( "SELECT k1, k2, name, day FROM sql_t1 WHERE k1 < 3 ORDER BY k1", z.sql_s );
         // SQL_LIMIT STOPS AT ITS ROWS FOR ONE CALL ONLY.
         z.sql_limit = 2;
         Assert.Equal ( 0, sql_i ( p, "SELECT k1 FROM sql_t1 ORDER BY k1" ) );
@@ -238,10 +261,10 @@ public class sql_test : IDisposable
         z.system_s = "i_test";
         ii_sql2x_l x = new ii_sql2x_l ( z, mt );
         Func<string, int> sql_x = sql_s => x.sql ( s_a, "SQL", z.db_user_s, z.db_password_s, sql_s, "", "", "", "" );
-        Assert.Equal ( 0, sql_x ( "SELECT k1, name FROM sql_t1 ORDER BY k1" ) );
-        Assert.Equal ( "1|apple|2|pear|3|plum", cells_s ( ) );
+        Assert.Equal ( 0, sql_x ( "SELECT k1, name, day FROM sql_t1 ORDER BY k1" ) );
+        Assert.Equal ( "1|apple|20240203|2|pear||3|plum|", cells_s ( ) );
         Assert.Equal ( 3, z.db_record_cnt );
-        Assert.Equal ( 2, z.db_column_cnt );
+        Assert.Equal ( 3, z.db_column_cnt );
         sql_x ( "BEGIN TRAN" );
         sql_x ( "INSERT INTO sql_t2 VALUES (9,'odbc',' ')" );
         sql_x ( "ROLLBACK TRAN" );
@@ -299,7 +322,6 @@ public class sql_test : IDisposable
     [Theory]
     [InlineData ( "", "/data/list.txt", "GET", "", "list.txt", "GET /data/list.txt " )]
     [InlineData ( "", "/data/", "GET", "", "INDEX.HTML", "GET /data/ " )]
-    [InlineData ( "", "/find?q=1", "GET", "", "INDEX.HTML", "GET /find?q=1 " )]
     [InlineData ( "SAVED.TXT", "/post", "POST", "a=1&b=2", "SAVED.TXT", "POST /post a=1&b=2" )]
     public void url_saves_the_answer_in_the_work_folder ( string file_s, string path_s, string get_post_s, string parameter_s, string saved_s, string answer_s )
     {

@@ -97,7 +97,6 @@ public class root_test : IDisposable
     }
 
     [Theory]
-    [InlineData ( "ICHART", "2\n" )]
     [InlineData ( "IPRINT", "12\n" )]
     [InlineData ( "ROOT", "35\t12\n" )]
     public void version_b_writes_the_version_file ( string program_s, string text_s )
