@@ -85,14 +85,15 @@ public class sql_test : IDisposable
         Assert.Equal ( 0, sql_n.sql_dbo_zzzz1 ( "SELECT " + pr.get_data_s ( "&X1.NAME" ) + "," + pr.get_data_s ( "&X2.NOTE" ) + " "
             + pr.get_data_s ( "_FROM1" ) + " " + pr.get_data_s ( "_FROM2" ) + pr.get_data_s ( "_FROM3" ) + " WHERE X1.Z_CANCEL=' ' ORDER BY 1" ) );
         Assert.Equal ( "apple|first|pear|second", string.Join ( "|", sql_n.s_sql_a.ToArray ( ) ) );
-        Assert.Matches ( "^20[0-9]{6}$", pr.get_data_s ( "_TODAY" ) );
     }
 
     [Fact]
     public void today_is_the_servers_date_in_any_time_zone_of_the_client ( )
     {
         ii_program_l pr = program_n ( "PROGRAM=NOT" );
-        Assert.Equal ( 0, sql_i ( new ii_sql2p_l ( z, mt ), "SELECT TO_CHAR(CURRENT_DATE,'YYYYMMDD')" ) );
+        ii_sql2p_l p = new ii_sql2p_l ( z, mt );
+        Assert.Equal ( 0, sql_i ( p, "SELECT TO_CHAR(CURRENT_DATE,'YYYYMMDD')" ) );
+        p.close_v ( z.COMMIT );
         string tz_s = Environment.GetEnvironmentVariable ( "TZ" );
         try
         {
