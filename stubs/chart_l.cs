@@ -115,11 +115,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
             }
             if ( 0 == ChartAreas.Count || !ChartAreas [ 0 ].Visible ) return;
             ChartArea a_n = ChartAreas [ 0 ];
-            // AXIS TITLES: X BELOW, X2 ABOVE, Y LEFT (TURNED), Y2 RIGHT (TURNED).
+            // AXIS TITLES: X BELOW, X2 ABOVE, Y LEFT (TURNED), Y2 RIGHT (TURNED). A SECONDARY AXIS
+            // SHOWS WHEN ENABLED, OR WHEN AUTO AND A SERIES IS ON IT.
             rest_n = axis_title_r ( g_ni, a_n.AxisX, rest_n, 0 );
-            rest_n = axis_title_r ( g_ni, a_n.AxisX2, rest_n, 1 );
+            if ( secondary_b ( a_n.AxisX2, Series.Any ( s => s.XAxisType == AxisType.Secondary ) ) ) rest_n = axis_title_r ( g_ni, a_n.AxisX2, rest_n, 1 );
             rest_n = axis_title_r ( g_ni, a_n.AxisY, rest_n, 2 );
-            rest_n = axis_title_r ( g_ni, a_n.AxisY2, rest_n, 3 );
+            if ( secondary_b ( a_n.AxisY2, Series.Any ( s => s.YAxisType == AxisType.Secondary ) ) ) rest_n = axis_title_r ( g_ni, a_n.AxisY2, rest_n, 3 );
             // Y RANGE FROM THE POINTS, FROM 0 UNLESS ALL ARE BELOW; AXIS MINIMUM/MAXIMUM WIN.
             List<Series> draw_a = Series.Where ( s => s.Enabled ).ToList ( );
             double min_o = 0, max_o = 0;
@@ -214,6 +215,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
             string s_s = y_o ( s_ni.Points [ i_ii ] ).ToString ( s_ni.LabelFormat == "" ? "G" : s_ni.LabelFormat );
             SizeF size_n = g_ni.MeasureString ( s_s, s_ni.Font );
             using ( var b_n = new SolidBrush ( s_ni.LabelForeColor ) ) g_ni.DrawString ( s_s, s_ni.Font, b_n, x_fi - size_n.Width / 2, y_fi - size_n.Height - 2 );
+        }
+
+        static bool secondary_b ( Axis axis_ni, bool used_bi )
+        {
+            return axis_ni.Enabled == AxisEnabled.True || axis_ni.Enabled == AxisEnabled.Auto && used_bi;
         }
 
         // DRAWS AN AXIS TITLE ON SIDE_II (0 BOTTOM, 1 TOP, 2 LEFT, 3 RIGHT) OF R_NI AND GIVES WHAT IS LEFT.

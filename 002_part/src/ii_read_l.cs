@@ -51,6 +51,7 @@ public class ii_read_l
             read_z_p.err_s = "already open read";
             return false;
         }
+        read_data_s = "";
         System.Text.Encoding list1_n = read_z_p.encoding_n ( encoding_si );
         if ( list1_n == null )
         {

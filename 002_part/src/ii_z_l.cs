@@ -445,13 +445,19 @@ public partial class ii_z_l
 
     /// <summary>
     /// STARTS COMMAND_SI WITH ARGUMENTS_SI; WITH WAIT_BI WAITS AND RETURNS ITS EXIT CODE, ELSE 0.
-    /// A COMMAND THAT CANNOT START SETS ERR_S AND GIVES -1.
+    /// WITHOUT WAIT_BI COMMAND_SI MAY BE A FILE: WINDOWS OPENS IT BY ITS TYPE, LINUX HANDS IT TO THE
+    /// DESKTOP'S OPENER XDG-OPEN. A COMMAND THAT CANNOT START SETS ERR_S AND GIVES -1.
     /// </summary>
     public int process ( string command_si, string arguments_si, bool wait_bi )
     {
         try
         {
-            using ( Process process_n = Process.Start ( new ProcessStartInfo ( command_si, arguments_si ) { UseShellExecute = !wait_bi } ) )
+            if ( !wait_bi && 'L' == os_c )
+            {
+                arguments_si = arg_set_s ( command_si );
+                command_si = "xdg-open";
+            }
+            using ( Process process_n = Process.Start ( new ProcessStartInfo ( command_si, arguments_si ) { UseShellExecute = !wait_bi && 'W' == os_c } ) )
             {
                 if ( !wait_bi ) return 0;
                 process_n.WaitForExit ( );

@@ -100,14 +100,23 @@ public class ichart_test : IDisposable
     }
 
     [Fact]
-    public void no_arguments_writes_the_html_help ( )
+    public void no_arguments_writes_the_html_help_and_opens_it ( )
     {
-        main_v ( );
+        // AN XDG-OPEN OF THE TEST'S OWN, FIRST ON PATH, STANDS IN FOR THE DESKTOP'S BROWSER AND
+        // WRITES DOWN WHAT IT WAS GIVEN.
+        string opened_s = Path.Combine ( drive_s, "OPENED.TXT" ), path_s = Environment.GetEnvironmentVariable ( "PATH" );
+        File.WriteAllText ( Path.Combine ( drive_s, "xdg-open" ), "#!/bin/sh\necho \"$1\" > " + opened_s + ".NEW && mv " + opened_s + ".NEW " + opened_s + "\n" );
+        new ii_z_l ( "ICHART" ).command ( "chmod +x " + Path.Combine ( drive_s, "xdg-open" ) );
+        Environment.SetEnvironmentVariable ( "PATH", drive_s + ":" + path_s );
+        try { main_v ( ); }
+        finally { Environment.SetEnvironmentVariable ( "PATH", path_s ); }
         string html_s = File.ReadAllText ( Path.Combine ( tmp_s, "ICHART.HTML" ) );
         Assert.StartsWith ( "<!DOCTYPE html><html>", html_s );
         Assert.Contains ( "<br> 〇C ----- 全体(Chartクラス)に対する設定をします。", html_s );
         Assert.Contains ( "<br> (X,X2,Y,Y2).TITLE=STRING ----- 軸のタイトルを設定します。", html_s );
         Assert.EndsWith ( "</body></html>\n", html_s );
+        for ( int i = 0; 100 > i && !File.Exists ( opened_s ); i++ ) System.Threading.Thread.Sleep ( 50 );
+        Assert.Equal ( Path.Combine ( tmp_s, "ICHART.HTML" ), File.ReadAllText ( opened_s ).Trim ( ) );
     }
 
     [Fact]
