@@ -1613,7 +1613,7 @@ else if(error_y==ll_5_i){
 z_p.err_s="bad type2 \""+z_p.trim_s(sx[3])+"\""; 
 }
 else if(error_z==ll_5_i){
-z_p.err_s="bad mark \""+z_p.to_c_s(z_p.at_s_c(sx[0],ll_n2_i))+"\""; 
+z_p.err_s="bad mark \""+z_p.to_c_s(z_p.at_s_c(w_s_n.s,ll_n2_i))+"\""; 
 }
 else if(error_aa==ll_5_i){
 z_p.err_s="not numeric or < 1 filler \""+z_p.trim_s(sx[2])+"\""; 

@@ -113,7 +113,7 @@ public partial class ii_program_l
 
     if (z_p.e4s_b(now_kind_s, "SET", "DATA", "START"))
     {
-      find_name_i = now_cnt;
+      find_name_i = now_cnt + (z_p.e2s_b(cmd_si, "EXIT") ? 0 : 1);
       if (find_name_b(s_si, da_now_ap))
       {
         // A match at now_cnt itself counts only for EXIT. Any other command needs a later entry.

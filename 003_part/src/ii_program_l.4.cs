@@ -627,8 +627,8 @@ if ( z_p.starts_with_b( key_s , "_" ) )
 	if ( z_p.e2s_b( word_s , "_FOREIGN_TABLE" ) )
 		{
 		z_mt_p.edit_b( word_n , table_s );
-		int dot_ix = z_p.length( word_n.s );
-		for ( ; dot_ix > 0 && '.' != z_p.at_s_c( word_n.s , dot_ix ) ; dot_ix-- )
+		int dot_ix = z_p.length( word_n.s ) - 1;
+		for ( ; dot_ix >= 0 && '.' != z_p.at_s_c( word_n.s , dot_ix ) ; dot_ix-- )
 			{
 			}
 		value_s = z_p.substring2_s( word_n.s , dot_ix + 1 );
@@ -3160,11 +3160,15 @@ if ( z_p.starts_with_b( key_s , "_" ) )
 			value_s = z_p.at_s( s_sql0_a , --i );
 			}
 		// Maps the 1-based value number to its column in the row. With 3 columns, _SQL_VALUE_5
-		// gives index 4 after the decrement, and 1+4%3 gives column 2.
-		i = 1 + i % sql_column_cnt_ix[ 0 ];
-		if ( z_p.count_da_i( da_data_a ) > i )
+		// gives index 4 after the decrement, and 1+4%3 gives column 2. Before any query there are
+		// no columns and no type.
+		if ( 0 < sql_column_cnt_ix[ 0 ] )
 			{
-			type_c_ni.c = z_p.at_s_c( z_p.at_da( da_data_a , i ).type1_s , 0 );
+			i = 1 + i % sql_column_cnt_ix[ 0 ];
+			if ( z_p.count_da_i( da_data_a ) > i )
+				{
+				type_c_ni.c = z_p.at_s_c( z_p.at_da( da_data_a , i ).type1_s , 0 );
+				}
 			}
 		step_i = SET_NULL_6;
 		break;
@@ -3526,10 +3530,13 @@ if ( z_p.starts_with_b( key_s , "$" ) )
 						{
 						value_s = z_p.at_s( z_p.at_pr( z_mt_p.program_list_n.pr_a , pr_ix ).s_sql0_a , --i );
 						}
-					i = 1 + i % z_p.at_pr( z_mt_p.program_list_n.pr_a , pr_ix ).sql_column_cnt_ix[ 0 ];
-					if ( z_p.count_da_i( z_p.at_pr( z_mt_p.program_list_n.pr_a , pr_ix ).da_data_a ) > i )
+					if ( 0 < z_p.at_pr( z_mt_p.program_list_n.pr_a , pr_ix ).sql_column_cnt_ix[ 0 ] )
 						{
-						type_c_ni.c = z_p.at_s_c( z_p.at_da( z_p.at_pr( z_mt_p.program_list_n.pr_a , pr_ix ).da_data_a , i ).type1_s , 0 );
+						i = 1 + i % z_p.at_pr( z_mt_p.program_list_n.pr_a , pr_ix ).sql_column_cnt_ix[ 0 ];
+						if ( z_p.count_da_i( z_p.at_pr( z_mt_p.program_list_n.pr_a , pr_ix ).da_data_a ) > i )
+							{
+							type_c_ni.c = z_p.at_s_c( z_p.at_da( z_p.at_pr( z_mt_p.program_list_n.pr_a , pr_ix ).da_data_a , i ).type1_s , 0 );
+							}
 						}
 					break;
 					}

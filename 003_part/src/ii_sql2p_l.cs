@@ -165,11 +165,9 @@ public class ii_sql2p_l	{
 
 			string connection_s		= sql2_connection1_s + sql2_restore_db_s + sql2_connection2_s;
 
-			// The connection is opened only on the first call after construction or close_v, and
-			// the password is used only then.
+			// The connection is opened only on the first call after construction, close_v or a failed
+			// open, and the password is used only then.
 			if (SQL2_OFF_0 == sql2_sw_sql)	{
-				sql2_sw_sql				= SQL2_ON_1;
-
 				connection_s			= connection_s + "User ID=" + sql2_user_id_s + ";Password=" + passwd_si + ";";
 
 				// exception_s names the step in progress so the generic catch can report which
@@ -184,6 +182,8 @@ public class ii_sql2p_l	{
 				Command_n				= Connection_n.CreateCommand();
 
 				Command_n.CommandTimeout = sql2_z_p.timeout_sql;
+
+				sql2_sw_sql				= SQL2_ON_1;
 			}
 
 			if (sql2_z_p.starts_with_b(command_si, "FILE"))	{
@@ -463,11 +463,13 @@ public class ii_sql2p_l	{
 					Transaction_n.Rollback();
 				}
 			}
-			catch (Exception)	{
+			catch (Exception e)	{
+				sql2_z_p.err_s		= sql2_z_p.message_s(e);
+				rc					= sql2_z_p.SW_ERROR_5;
 			}
 
-			// The transaction flag clears even if Commit or Rollback throws, since errors there
-			// are swallowed and rc stays 0.
+			// The transaction flag clears even if Commit or Rollback throws; the error is then in err_s
+			// and rc.
 			sql2_sw_transaction		= 0;
 		}
 		return rc;

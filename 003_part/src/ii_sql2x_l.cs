@@ -154,11 +154,9 @@ public class ii_sql2x_l	{
 
 			string				connection_s				= sql2_connection1_s + sql2_restore_db_s + sql2_connection2_s;
 
-			// Opened only on the first call after construction or close_v; the password passes
-			// through sql_char_s first.
+			// Opened only on the first call after construction, close_v or a failed open; the password
+			// passes through sql_char_s first.
 			if (SQL2_OFF_0 == sql2_sw_sql)	{
-				sql2_sw_sql				= SQL2_ON_1;
-
 				connection_s			= connection_s
 					+ "User ID="		+ sql2_user_id_s
 					+ ";Password="		+ sql2_z_mt_p.sql_char_s(passwd_si)+ ";";
@@ -175,6 +173,8 @@ public class ii_sql2x_l	{
 				Command_n				= Connection_n.CreateCommand();
 
 				Command_n.CommandTimeout = sql2_z_p.timeout_sql;
+
+				sql2_sw_sql				= SQL2_ON_1;
 			}
 
 			if (sql2_z_p.starts_with_b(command_si, "FILE"))	{
@@ -464,7 +464,9 @@ public class ii_sql2x_l	{
 					Transaction_n.Rollback();
 				}
 			}
-			catch (Exception)	{
+			catch (Exception e)	{
+				sql2_z_p.err_s		= sql2_z_p.message_s(e);
+				rc					= sql2_z_p.SW_ERROR_5;
 			}
 
 			sql2_sw_transaction		= 0;

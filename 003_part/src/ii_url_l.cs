@@ -40,6 +40,8 @@ public class ii_url_l	{
 		url_rc					= 0;
 
 		byte[] Buffer = new byte[2048];
+		HttpWebResponse response = null;
+		FileStream fileStream = null;
 		try
 		{
 
@@ -79,7 +81,7 @@ public class ii_url_l	{
 
 			// レスポンスを取得
 			url_z_p.err_s			= "GetResponse()";
-			HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+			response = (HttpWebResponse)request.GetResponse();
 
 			// レスポンスのDataStreamを取得
 			url_z_p.err_s			= "GetResponseStream()";
@@ -88,7 +90,7 @@ public class ii_url_l	{
 			// レスポンスの保存先FileStreamを作成
 			url_z_p.err_s			= "FileStream(" + output_file_s + ")";
 			// FileMode.Create overwrites an existing file of the same name in the temp folder.
-			FileStream fileStream = new FileStream(output_file_s, FileMode.Create);
+			fileStream = new FileStream(output_file_s, FileMode.Create);
 
 			// データをレスポンスストリームからFileStreamへ書き込む
 			url_z_p.err_s			= "Read & Write";
@@ -110,9 +112,15 @@ public class ii_url_l	{
 		}
 		catch (Exception e)
 		{
-			// Streams are not closed when an exception occurs before the Close calls.
+			// The response (with its stream) and the file are closed when an exception occurs
+			// before the Close calls.
 			url_z_p.err_s		+= ":" + url_z_p.message_s(e);
 			url_rc			= 1;
+			if (null != response)	response.Close();
+			try {
+				if (null != fileStream)	fileStream.Close();
+			} catch (Exception) {
+			}
 		}
 		return url_rc;
 	}

@@ -276,6 +276,7 @@ public class ichart_l : Form
       }
     catch(Exception ex_ni)
       {z_p.err_s=ex_ni.Message+z_p.new_line_s()+z_p.err_s;
+       read_n.read_close_v();
        sw_err=ERR;}
     // Reached both for setting errors and for exceptions; the window still opens after the box.
     if(ERR==sw_err)
@@ -648,6 +649,8 @@ public class ichart_l : Form
            case "SELECTIONEND"                     :ni.SelectionEnd               =to_double_o();
                                                      break;
            case "SELECTIONSTART"                   :ni.SelectionStart             =to_double_o();
+                                                     break;
+           default                                 :err_cmd_v();
                                                      break;
           }}
  /// <summary>
@@ -1242,7 +1245,7 @@ public class ichart_l : Form
                                                     break;
            case "ENABLED"                          :ni.Enabled                            =bool_b();
                                                     break;
-           case "FONT"                             :font_n();
+           case "FONT"                             :ni.Font                               =font_n();
                                                                                            break;
            case "ISVALUESHOWNASLABEL"              :ni.IsValueShownAsLabel                =bool_b();
                                                     break;

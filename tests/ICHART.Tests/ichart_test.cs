@@ -97,6 +97,8 @@ public class ichart_test : IDisposable
         Assert.Contains ( "4\tCOLOR\tALICE_BLUE\t\t\t", row_sx );
         Assert.Contains ( "4\tCUSTOM_PROPERTIES\t3DLabelLineSize\t\t\t", row_sx );
         Assert.Contains ( row_sx, s => s.StartsWith ( "4\tFONT\t" ) );
+        // THE MINOR GRID'S SETTINGS ARE THE MAJOR GRID'S BLOCK.
+        Assert.Contains ( row_sx, s => s.StartsWith ( "2\tX\tMINOR_GRID\tMAJOR_GRID\t" ) );
     }
 
     [Fact]

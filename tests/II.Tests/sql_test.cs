@@ -78,6 +78,7 @@ public class sql_test : IDisposable
         Assert.Equal ( "INNER JOIN sql_t1 X3" + nl_s + " ON  X3.NAME=X1.NAME" + nl_s + " AND X3.Z_CANCEL=' '" + nl_s, pr.get_data_s ( "_FROM3" ) );
         Assert.Equal ( ",sql_t3 X4" + nl_s, pr.get_data_s ( "_FROM4" ) );
         Assert.Equal ( "sql_t1", pr.get_data_s ( "&X1.TABLE" ) );
+        Assert.Equal ( "sql_t1", pr.get_data_s ( "_FOREIGN_TABLE" ) );
         Assert.Equal ( "7", pr.get_data_s ( "&X1.PRICE@LENGTH1" ) );
         Assert.Equal ( "SQL_T3.a", pr.get_data_s ( "&SQL_T3.A" ) );
         // THE SQL THAT THE NAMES MAKE RUNS ON THE SERVER.
@@ -193,6 +194,12 @@ public class sql_test : IDisposable
         Assert.Equal ( 0, sql_i ( p, "COMMIT TRAN" ) );
         // A ROLLBACK WITH NO TRANSACTION OPEN DOES NOTHING.
         Assert.Equal ( 0, sql_i ( p, "ROLLBACK TRAN" ) );
+        // A COMMIT THAT THE SERVER REFUSES IS AN ERROR.
+        sql_i ( p, "CREATE TEMP TABLE sql_t4 (k int UNIQUE DEFERRABLE INITIALLY DEFERRED)" );
+        sql_i ( p, "BEGIN TRAN" );
+        sql_i ( p, "INSERT INTO sql_t4 VALUES (1),(1)" );
+        Assert.Equal ( z.SW_ERROR_5, sql_i ( p, "COMMIT TRAN" ) );
+        Assert.Contains ( "23505", z.err_s );
         p.close_v ( z.ROLLBACK );
         sql_i ( p, "SELECT note FROM sql_t2 WHERE k1=5" );
         Assert.Equal ( "kept", cells_s ( ) );
@@ -229,6 +236,10 @@ public class sql_test : IDisposable
         Assert.Equal ( "P28P01", z.db_error_s );
         Assert.Equal ( 0, sql_i ( p, "SELECT current_setting('ii.mark',true), (SELECT note FROM sql_t2 WHERE k1=8)" ) );
         Assert.Equal ( "|user", cells_s ( ) );
+        p.close_v ( z.COMMIT );
+        // AN OPEN THAT FAILS IS TRIED AGAIN BY THE NEXT CALL.
+        Assert.Equal ( z.SW_ERROR_5, p.sql ( s_a, "SQL", z.db_user_s, "x", "SELECT 1", "", "", "", "" ) );
+        Assert.Equal ( 0, sql_i ( p, "SELECT 1" ) );
         p.close_v ( z.COMMIT );
     }
 
@@ -271,6 +282,13 @@ public class sql_test : IDisposable
         sql_x ( "ROLLBACK TRAN" );
         sql_x ( "SELECT count(*) FROM sql_t2 WHERE k1=9" );
         Assert.Equal ( "0", cells_s ( ) );
+        sql_x ( "CREATE TEMP TABLE sql_t4 (k int UNIQUE DEFERRABLE INITIALLY DEFERRED)" );
+        sql_x ( "BEGIN TRAN" );
+        sql_x ( "INSERT INTO sql_t4 VALUES (1),(1)" );
+        Assert.Equal ( z.SW_ERROR_5, sql_x ( "COMMIT TRAN" ) );
+        x.close_v ( z.COMMIT );
+        // AN OPEN THAT FAILS IS TRIED AGAIN BY THE NEXT CALL.
+        Assert.Equal ( z.SW_ERROR_5, x.sql ( s_a, "SQL", z.db_user_s, "x", "SELECT 1", "", "", "", "" ) );
         Assert.Equal ( z.SW_ERROR_5, sql_x ( "SELECT * FROM sql_nothing" ) );
         Assert.Equal ( "ERROR", z.db_i_error_s );
         Assert.Contains ( "sql_nothing", z.err_s );
