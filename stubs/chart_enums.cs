@@ -1,5 +1,5 @@
 // STAND-IN (stubs/): THE ENUMERATIONS OF System.Windows.Forms.DataVisualization.Charting THAT
-// 004_part/src/ichart_l.cs AND ii_chart_l.cs NAME, WITH THEIR DOCUMENTED MEMBER NAMES AND VALUES, SO
+// ICHART/src/ichart_l.cs AND ii_chart_l.cs NAME, WITH THEIR DOCUMENTED MEMBER NAMES AND VALUES, SO
 // THAT Enum.Parse OF A SETTING AND THE SETTINGS LIST (ICHART SETTING SETTING) WORK. MONO'S OWN
 // COPY OF THE LIBRARY THROWS NotImplementedException AT THE FIRST ChartAreas.Add AND NO PACKAGE
 // SERVES IT; ICHART BUILDS AGAINST stubs/chart_enums.cs AND stubs/chart_l.cs INSTEAD.
