@@ -24,7 +24,7 @@ public class ichart_l : Form
  /// Index of the last series created by a ChartType= line; -1 means none yet, and any series
  /// setting seen while it is -1 is an error.
  /// </summary>
- static private int sereis_count=-1;
+ static private int last_series_i=-1;
  private ii_read_l read_n;static private ii_chart_l ii_chart_n;
  static private Chart chart_n;
  /// <summary>
@@ -113,18 +113,18 @@ public class ichart_l : Form
                                                                          ){continue;}
                                                                                       // Position of the first '=', or -1 when there is
                                                                                       // none.
-                                                                                      int w_i=z_p.index2s_i(read_n.read_data_s,"=");
-                                                          int chr_i=z_p.index2c_i(read_n.read_data_s,'\t');
+                                                                                      int equal_i=z_p.index2s_i(read_n.read_data_s,"=");
+                                                          int tab_i=z_p.index2c_i(read_n.read_data_s,'\t');
                                                                                       // A tab before '=' means the line has no key, so the
                                                                                       // whole line is taken as the value.
-                                                                                      if(chr_i!=-1 && chr_i<w_i){w_i=-1;}
+                                                                                      if(tab_i!=-1 && tab_i<equal_i){equal_i=-1;}
                                                                                       // The key needs at least one character before '='. A
                                                                                       // line starting with '=' has an empty key.
-                                                                                      cmd_org_s=1 <=w_i ?z_p.trim_s(z_p.substring3_s(read_n.read_data_s,0,w_i)):"";
-                                                                           // When w_i is -1 the substring starts at 0, so a
+                                                                                      cmd_org_s=1 <=equal_i ?z_p.trim_s(z_p.substring3_s(read_n.read_data_s,0,equal_i)):"";
+                                                                           // When equal_i is -1 the substring starts at 0, so a
                                                                            // line with no '=' is taken whole as the value.
                                                                            // Splitting on ';' drops the remark.
-                                                                           string[] red_sx=z_p.split_sx(z_p.upper_s(z_p.replace_s_s(z_p.trim_s(z_p.substring2_s(read_n.read_data_s,w_i+1))
+                                                                           string[] red_sx=z_p.split_sx(z_p.upper_s(z_p.replace_s_s(z_p.trim_s(z_p.substring2_s(read_n.read_data_s,equal_i+1))
                                                                                                                         ,"_",""))
                                                                                                        ,';');
                                                                                       // Only the part before the first ';' is used as the
@@ -142,7 +142,7 @@ public class ichart_l : Form
                                                                                       // Only lines with a key are split into class and
                                                                                       // property. With no key, class_s stays empty and the
                                                                                       // line falls through to the series path.
-                                                                                      if(0<w_i)
+                                                                                      if(0<equal_i)
                                                                                         {                          class_cmd_s=z_p.upper_s(z_p.replace_s_s(z_p.trim_s(cmd_org_s),"_",""));
                                                                                                                    // Splits at the first dot. For example, "X.TITLE"
                                                                                                                    // gives class_s "X" and cmd_s "TITLE".
@@ -197,39 +197,39 @@ public class ichart_l : Form
                                                                                       // This order is required by the check below.
                                                                                       if(z_p.e2s_b(cmd_s,"CHARTTYPE"))
                                                                                         {chart_n.Series.Add(new Series());
-                                                                                                                   sereis_count++;
+                                                                                                                   last_series_i++;
                                                                                          // The value may be written with its enum name, e.g.
                                                                                          // "SeriesChartType.Line", since only the last dot
                                                                                          // part is parsed. Case is ignored, and an unknown
                                                                                          // name throws into the catch below.
-                                                                                         chart_n.Series[sereis_count].ChartType=(SeriesChartType)Enum.Parse(typeof(SeriesChartType)
+                                                                                         chart_n.Series[last_series_i].ChartType=(SeriesChartType)Enum.Parse(typeof(SeriesChartType)
                                                                                                                                                           ,data_enum_s
                                                                                                                                                           ,true);
                                                                                          // Defaults for every new series; later series lines
                                                                                          // can change them.
-                                                                                         chart_n.Series[sereis_count].IsValueShownAsLabel=true;
-                                                                                         chart_n.Series[sereis_count].LegendText="LEGEND_TEXT";
+                                                                                         chart_n.Series[last_series_i].IsValueShownAsLabel=true;
+                                                                                         chart_n.Series[last_series_i].LegendText="LEGEND_TEXT";
                                                                                          continue;}
                                                                                       // A series setting before any ChartType= has no
                                                                                       // series to act on.
-                                                                                      if(-1==sereis_count)
+                                                                                      if(-1==last_series_i)
                                                                                         {z_p.err_s="ChartType= not found(before)";
                                                                                          sw_err=ERR;
                                                                                          break;}
                                                                                       // Series lines always act on the most recently
                                                                                       // created series.
-                                                                                      ni_series_v(chart_n.Series[sereis_count]);
+                                                                                      ni_series_v(chart_n.Series[last_series_i]);
                                                                                       if(ERR==sw_err) break;
                                                  }
                                              else
-                                                 {if(arg_i-1<=sereis_count)
+                                                 {if(arg_i-1<=last_series_i)
                                                       {DataPoint dap=new DataPoint();
                                                        // Columns: X, then one or more Y values.
                                                        string[] red_sx=z_p.split_sx(read_n.read_data_s,'\t');
-                                                       // d is the first column as a number, and return_b
+                                                       // x_o is the first column as a number, and return_b
                                                        // tells whether it parsed as one.
-                                                       double   d=z_p.to_double_o(red_sx[0],'-',0,0);
-                                                       bool     b=z_p.return_b;
+                                                       double   x_o=z_p.to_double_o(red_sx[0],'-',0,0);
+                                                       bool     x_number_b=z_p.return_b;
                                                        // A single column is a Y value alone, with no X.
                                                        if(red_sx.Length==1) // データ値列が１列しかない場合
                                                          {dap.SetValueY(to_double_o(red_sx[0]));}
@@ -238,14 +238,14 @@ public class ichart_l : Form
                                                           for(int i=1;i<red_sx.Length;i++)
                                                              {yvs_dx[i-1]=to_double_o(red_sx[i]);}
                                                           // A numeric first column is the X value. Otherwise
-                                                          // the text goes to SetValueXY as the X value with d
+                                                          // the text goes to SetValueXY as the X value with x_o
                                                           // as its single Y, and dap.YValues then replaces
                                                           // that Y with the parsed columns.
-                                                          if(b)
-                                                            {dap.XValue=d;
+                                                          if(x_number_b)
+                                                            {dap.XValue=x_o;
                                                             }
                                                           else
-                                                            {dap.SetValueXY(red_sx[0],d);
+                                                            {dap.SetValueXY(red_sx[0],x_o);
                                                             }
                                                           dap.YValues=yvs_dx;
                                                          }
@@ -294,12 +294,12 @@ public class ichart_l : Form
  public static void Main(string[] arg_sxi)
    {z_n=new ii_z_l("ICHART");
     z_p=z_n;
-                      {var arg_cv=new ArrayList();
+                      {var arg_a=new ArrayList();
                        // The arguments are copied to a list for the version check, which ends the
                        // program when it handles them.
                        for(int arg_i=0;arg_i < z_p.count_sx_i(arg_sxi);arg_i++)
-                          {z_p.add_s(arg_cv,arg_sxi[arg_i]);}
-                       if(z_p.version_n.version_b(arg_cv)){return;}}
+                          {z_p.add_s(arg_a,arg_sxi[arg_i]);}
+                       if(z_p.version_n.version_b(arg_a)){return;}}
     // "SETTING SETTING" writes the settings list as text. No arguments writes and opens the HTML
     // help. Anything else is treated as chart files.
     if(2==arg_sxi.Length && z_p.e2s_b(arg_sxi[0],"SETTING") && z_p.e2s_b(arg_sxi[1],"SETTING")
@@ -901,7 +901,7 @@ public class ichart_l : Form
            case "INTERLACEDCOLOR"                  :ni.InterlacedColor             =color_n();
                                                     break;
            // The interval is read as an integer, so "0.5" fails as "not int".
-           case "INTERVAL"                         :ni.Interval                    =(double)to_int();
+           case "INTERVAL"                         :ni.Interval                    =to_int();
                                                     break;
            case "INTERVALAUTOMODE"                 :ni.IntervalAutoMode            =(IntervalAutoMode)Enum.Parse(typeof(IntervalAutoMode)
                                                                                                                 ,data_enum_s
@@ -1001,7 +1001,7 @@ public class ichart_l : Form
           {case "ENABLED"                          :ni.Enabled              =bool_b();
                                                     break;
            // Read as an integer, as for the axis interval.
-           case "INTERVAL"                         :ni.Interval             =(double)to_int();
+           case "INTERVAL"                         :ni.Interval             =to_int();
                                                     break;
            case "INTERVALOFFSET"                   :ni.IntervalOffset       =to_double_o();
                                                     break;
@@ -1032,7 +1032,7 @@ public class ichart_l : Form
     switch(class_s)
           {case "ENABLED"                          :ni.Enabled              =bool_b();
                                                     break;
-           case "INTERVAL"                         :ni.Interval             =(double)to_int();
+           case "INTERVAL"                         :ni.Interval             =to_int();
                                                     break;
            case "INTERVALOFFSET"                   :ni.IntervalOffset       =to_double_o();
                                                     break;
@@ -1362,9 +1362,9 @@ public class ichart_l : Form
  /// whole text is the class and cmd_s becomes empty.
  /// </summary>
  private void class_cmd_v(string cmd_si)
-   {int w_i=z_p.index2c_i(cmd_si,'.');
-    if(-1==w_i){class_s=cmd_si;cmd_s="";}
-    else       {class_s=z_p.substring3_s(cmd_si,0,w_i);cmd_s=z_p.substring2_s(cmd_si,w_i+1);}
+   {int dot_i=z_p.index2c_i(cmd_si,'.');
+    if(-1==dot_i){class_s=cmd_si;cmd_s="";}
+    else       {class_s=z_p.substring3_s(cmd_si,0,dot_i);cmd_s=z_p.substring2_s(cmd_si,dot_i+1);}
    }
  /// <summary>
  /// Settings under a series EMPTYPOINTSTYLE.
@@ -1585,10 +1585,10 @@ public class ichart_l : Form
  /// </summary>
  private int to_int(string s_si)
    {if(z_p.e2s_b(s_si,"")){return 0;}
-    int w_o=z_p.to_int_check(s_si,'-',0,0);
+    int w_i=z_p.to_int_check(s_si,'-',0,0);
     if(!z_p.return_b       ){z_p.err_s=s_si+" not int";
                              sw_err=ERR;}
-    return w_o;
+    return w_i;
    }
  /// <summary>
  /// Right-click menu with a single Print item.
@@ -1605,8 +1605,7 @@ public class ichart_l : Form
     // The document is linked first, so the chosen printer applies to it.
     pdoc_dialog.Document=pdoc;
     pdoc.DocumentName=Text;
-    DialogResult res_n=pdoc_dialog.ShowDialog();
-    if(res_n==DialogResult.OK)
+    if(pdoc_dialog.ShowDialog()==DialogResult.OK)
       {// 印刷イベントハンドラを登録
        // The handler is attached only after OK, so cancelling prints nothing.
        pdoc.PrintPage+=new PrintPageEventHandler(print_v);
@@ -1618,8 +1617,7 @@ public class ichart_l : Form
  /// origin.
  /// </summary>
  private void print_v(object sender,PrintPageEventArgs ppe_ni)
-   {var r=new Rectangle(0,0,width,height);
-    chart_n.Printing.PrintPaint(ppe_ni.Graphics,r);
+   {chart_n.Printing.PrintPaint(ppe_ni.Graphics,new Rectangle(0,0,width,height));
    }
  // 以下、色々なヘルプ表示関連です。
 
@@ -1691,8 +1689,7 @@ public class ichart_l : Form
 
     // Lists the installed font families as names for FONT settings.
     foreach (var f in System.Drawing.FontFamily.Families)
-       {var font=f.Name;
-         ii_chart_n.w_enum_v("Font",font);
+       {ii_chart_n.w_enum_v("Font",f.Name);
        }
                                                                               if(1==help && !write_n.write_b("</body></html>"))
          {return false;}

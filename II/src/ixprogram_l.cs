@@ -16,9 +16,9 @@ class ixprogram_l
             z_pl.console_write_v ( z_pl.err2_s );
             return;
         }
-        for ( int list1_i = 1; z_pl.count_s_i ( z_pl.s_arg_a ) > list1_i; list1_i++ )
+        for ( int arg_i = 1; z_pl.count_s_i ( z_pl.s_arg_a ) > arg_i; arg_i++ )
         {
-            z_pl.console_write_v ( z_pl.at_s ( z_pl.s_arg_a, list1_i ) + "=" + pr_pl.get_data_s ( z_pl.at_s ( z_pl.s_arg_a, list1_i ) ) );
+            z_pl.console_write_v ( z_pl.at_s ( z_pl.s_arg_a, arg_i ) + "=" + pr_pl.get_data_s ( z_pl.at_s ( z_pl.s_arg_a, arg_i ) ) );
         }
     }
 

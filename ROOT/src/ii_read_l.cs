@@ -23,12 +23,12 @@ public class ii_read_l
         }
         try
         {
-            string list1_s = StreamReader_n.ReadLine ( );
-            if ( list1_s == null )
+            string line_s = StreamReader_n.ReadLine ( );
+            if ( line_s == null )
             {
                 return END_1;
             }
-            read_data_s = list1_s;
+            read_data_s = line_s;
         }
         catch ( Exception li_exp )
         {
@@ -52,8 +52,8 @@ public class ii_read_l
             return false;
         }
         read_data_s = "";
-        System.Text.Encoding list1_n = read_z_p.encoding_n ( encoding_si );
-        if ( list1_n == null )
+        System.Text.Encoding encoding_n1 = read_z_p.encoding_n ( encoding_si );
+        if ( encoding_n1 == null )
         {
             read_z_p.err_s = "Bad Encoding(" + encoding_si + ")";
             return false;
@@ -61,7 +61,7 @@ public class ii_read_l
         try
         {
             StreamReader_n = new StreamReader ( File.Open ( file_si, FileMode.Open, FileAccess.Read,
-                FileShare.ReadWrite ), list1_n, true );
+                FileShare.ReadWrite ), encoding_n1, true );
         }
         catch ( Exception li_exp )
         {

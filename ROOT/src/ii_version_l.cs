@@ -23,11 +23,11 @@ public class ii_version_l
             return false;
         }
         // FILE IS VERSION_ PLUS MAIN_PROGRAM_S PLUS .TXT UNDER I AND TMP; OT REPLACES AN OLD ONE.
-        string list1_s = z_p.os_drive_s + z_p.dir_s + "I" + z_p.dir_s + "TMP" + z_p.dir_s + "VERSION_"
+        string file_s = z_p.os_drive_s + z_p.dir_s + "I" + z_p.dir_s + "TMP" + z_p.dir_s + "VERSION_"
             + z_p.main_program_s + ".TXT";
         ii_write_l f = new ii_write_l ( z_p );
         // STILL RETURNS TRUE WHEN THE FILE CANNOT BE OPENED; ERR_S THEN HOLDS THE REASON.
-        if ( f.open_b ( list1_s, "OT", "/" ) )
+        if ( f.open_b ( file_s, "OT", "/" ) )
         {
             if ( z_p.e2s_b ( z_p.main_program_s, "ICHART" ) )
             {

@@ -35,15 +35,15 @@ public class ii_write_l
     public bool open_b ( string file_si, string append_si, string encoding_si )
     {
         // ENCODING_S,RECORD_END_S
-        string[] list1_x = write_z_p.split_sx ( encoding_si, ',' );
-        string list2_si = "";
+        string[] encoding_sx = write_z_p.split_sx ( encoding_si, ',' );
+        string record_end_code_s = "";
         // FORM IS ENCODING,RECORD_END, E.G. "UTF-8,U". WITH NO COMMA THE RECORD END IS EMPTY AND
         // FOLLOWS THE OS.
-        if ( 1 < write_z_p.count_sx_i ( list1_x ) )
+        if ( 1 < write_z_p.count_sx_i ( encoding_sx ) )
         {
-            encoding_si = write_z_p.trim_s ( list1_x [ 0 ] );
+            encoding_si = write_z_p.trim_s ( encoding_sx [ 0 ] );
 
-            list2_si = write_z_p.trim_s ( write_z_p.upper_s ( list1_x [ 1 ] ) );
+            record_end_code_s = write_z_p.trim_s ( write_z_p.upper_s ( encoding_sx [ 1 ] ) );
         }
         if ( write_FileStream_n != null )
         {
@@ -52,12 +52,12 @@ public class ii_write_l
         }
         // && BINDS BEFORE ||. NO RECORD END ON A NON W OS, OR U, GIVES "\n"; ANYTHING ELSE GIVES
         // "\r\n".
-        record_end_s = write_z_p.e2s_b ( list2_si, "" ) && 'W' != write_z_p.os_c
-            || write_z_p.e2s_b ( list2_si, "U" ) ? LINUX_RECORD_END_S : WINDOWS_RECORD_END_S;
+        record_end_s = write_z_p.e2s_b ( record_end_code_s, "" ) && 'W' != write_z_p.os_c
+            || write_z_p.e2s_b ( record_end_code_s, "U" ) ? LINUX_RECORD_END_S : WINDOWS_RECORD_END_S;
         write_file_s = file_si;
         // A BAD ENCODING FAILS HERE, BEFORE ANY FILE IS CREATED.
-        System.Text.Encoding list3_n = write_z_p.encoding_n ( encoding_si );
-        if ( list3_n == null )
+        System.Text.Encoding encoding_n1 = write_z_p.encoding_n ( encoding_si );
+        if ( encoding_n1 == null )
         {
             write_z_p.err_s = "Bad Encoding(" + encoding_si + ")";
             return false;
@@ -77,7 +77,7 @@ public class ii_write_l
             }
             else
             {
-                StreamWriter_n = new StreamWriter ( write_FileStream_n, list3_n );
+                StreamWriter_n = new StreamWriter ( write_FileStream_n, encoding_n1 );
             }
         }
         catch ( Exception li_exp )

@@ -3,42 +3,42 @@ class ixroot_l {
     {
         ii_z_l z_pl = new ii_z_l ( "ROOT", arg_sxi );
         // FIRST ARGUMENT IS THE COMMAND TO RUN, EMPTY WHEN NO ARGUMENTS ARE GIVEN.
-        string list1_s = z_pl.count_s_i ( z_pl.s_arg_a ) == 0 ? "" : z_pl.at_s ( z_pl.s_arg_a, 0 );
-        string list3_s = "";
-        for ( int list1_i = 1; z_pl.count_s_i ( z_pl.s_arg_a ) > list1_i; list1_i++ )
+        string command_s = z_pl.count_s_i ( z_pl.s_arg_a ) == 0 ? "" : z_pl.at_s ( z_pl.s_arg_a, 0 );
+        string arguments_s = "";
+        for ( int arg_i = 1; z_pl.count_s_i ( z_pl.s_arg_a ) > arg_i; arg_i++ )
         {
             // REST IS JOINED WITH A SPACE AFTER EACH, SO ARGUMENTS "A B C" GIVE "A" AND "B C ".
-            list3_s = list3_s + z_pl.at_s ( z_pl.s_arg_a, list1_i ) + " ";
+            arguments_s = arguments_s + z_pl.at_s ( z_pl.s_arg_a, arg_i ) + " ";
         }
         z_pl.console_write_v ( "===( " + z_pl.iv_s + "ROOT" + z_pl.to_c_s ( z_pl.os_c )
             + z_pl.to_c_s ( z_pl.FRAMEWORK_C ) + ( z_pl.e2c_b ( z_pl.os_c, 'W' ) ? ".EXE" : "" ) + " )===" );
-        z_pl.console_write_v ( list1_s + " " + list3_s );
-        string list2_s;
+        z_pl.console_write_v ( command_s + " " + arguments_s );
+        string answer_s;
         do
         {
-            list2_s = "";
+            answer_s = "";
             // BOTH SIDES ARE UPPER CASED, SO MENU AND CLIENT COMMANDS MATCH IN ANY CASE AND RUN
             // WITHOUT ASKING.
-            if ( z_pl.starts_with_b ( z_pl.upper_s ( list1_s + " " + list3_s ),
+            if ( z_pl.starts_with_b ( z_pl.upper_s ( command_s + " " + arguments_s ),
                        z_pl.upper_s ( z_pl.os_drive_s + z_pl.dir_s + "I" + z_pl.dir_s + "BIN" + z_pl.iv_s
                          + z_pl.dir_s + z_pl.iv_s + "MENU" + z_pl.to_c_s ( z_pl.os_c )
                          + z_pl.to_c_s ( z_pl.FRAMEWORK_C ) + ".exe " ) )
                    ||
-                       z_pl.starts_with_b ( z_pl.upper_s ( list1_s + " " + list3_s ),
+                       z_pl.starts_with_b ( z_pl.upper_s ( command_s + " " + arguments_s ),
                        z_pl.upper_s ( "WSCRIPT.EXE CLIENT" + z_pl.dir_s + z_pl.iv_s + "CLIENT.JS " ) ) )
             {
-                list2_s = "YES";
+                answer_s = "YES";
             }
             else
             {
                 z_pl.console_write_v ( "===( YES or NO )===" );
-                list2_s = z_pl.upper_s ( z_pl.console_read_s ( ) );
+                answer_s = z_pl.upper_s ( z_pl.console_read_s ( ) );
             }
             // ANY ANSWER BUT YES OR NO ASKS AGAIN.
-            if ( z_pl.e2s_b ( list2_s, "YES" ) )
+            if ( z_pl.e2s_b ( answer_s, "YES" ) )
             {
                 // ZERO ENDS THE LOOP; ANY OTHER RESULT PRINTS ERR_S AND EXITS.
-                if ( z_pl.process ( list1_s, list3_s, true ) == 0 )
+                if ( z_pl.process ( command_s, arguments_s, true ) == 0 )
                 {
                     break;
                 }
@@ -49,6 +49,6 @@ class ixroot_l {
                 }
             }
         }
-        while ( !z_pl.e2s_b ( list2_s, "NO" ) );
+        while ( !z_pl.e2s_b ( answer_s, "NO" ) );
     }
 }

@@ -30,7 +30,7 @@ public class ichart_test : IDisposable
     // ICHART IS ONE RUN PER PROCESS; ITS STATIC STATE GOES BACK TO THE START BEFORE EACH RUN HERE.
     void start_v ( )
     {
-        set_v ( "sereis_count", -1 ); set_v ( "sw_err", 0 ); set_v ( "help", 0 ); set_v ( "rc_b", true );
+        set_v ( "last_series_i", -1 ); set_v ( "sw_err", 0 ); set_v ( "help", 0 ); set_v ( "rc_b", true );
         set_v ( "width", 660 ); set_v ( "height", 442 );
     }
 
