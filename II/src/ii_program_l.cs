@@ -215,8 +215,8 @@ public partial class ii_program_l
             // only the first and third other-side keys.
             if (!z_p.e2s_b(z_p.trim_s(sx[i]), ""))
             {
-                z_p.remove_s_v(s_join_key_othor_a, i);
-                z_p.insert_s_v(s_join_key_othor_a, i, z_p.trim_s(sx[i]));
+                z_p.remove_s_v(s_join_key_other_a, i);
+                z_p.insert_s_v(s_join_key_other_a, i, z_p.trim_s(sx[i]));
             }
         }
         // Both sides of every key pair use the last entry of their alias lists.
@@ -235,7 +235,7 @@ public partial class ii_program_l
             {
                 w_s_n.s = w_s_n.s + join_on + z_p.at_s(s_join_alias_my_a, j)
                     + "." + z_p.at_s(s_join_key_my_a, i) + "=" + z_p.at_s(s_join_alias_other_a, j) + "."
-                    + z_p.at_s(s_join_key_othor_a, i) + z_p.new_line_s();
+                    + z_p.at_s(s_join_key_other_a, i) + z_p.new_line_s();
                 // Only the first condition starts with ON; later ones are joined with AND.
                 join_on = " AND ";
             }
@@ -256,6 +256,6 @@ public partial class ii_program_l
         join_key_s = "";
         join_on_s = "";
         z_p.clear_s_v(s_join_key_my_a);
-        z_p.clear_s_v(s_join_key_othor_a);
+        z_p.clear_s_v(s_join_key_other_a);
     }
 }

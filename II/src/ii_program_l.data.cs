@@ -287,10 +287,7 @@ public partial class ii_program_l
     z_p.t_v(z_p.PR, "get_data_s(");
     ii_zz_l s = new ii_zz_l();
     ii_zz_l type_c = new ii_zz_l();
-    bool b = get_data_b(s, type_c, s_si, 0);
-    string v = s.s;
-    if (b) return v;
-    return "";
+    return get_data_b(s, type_c, s_si, 0) ? s.s : "";
   }
 
   //------------------------------------

@@ -48,7 +48,7 @@ public partial class ii_program_l
     public ArrayList s_join_alias_my_a = new ArrayList ( );
     public ArrayList s_join_alias_other_a = new ArrayList ( );
     public ArrayList s_join_key_my_a = new ArrayList ( );
-    public ArrayList s_join_key_othor_a = new ArrayList ( );
+    public ArrayList s_join_key_other_a = new ArrayList ( );
     public ArrayList s_keep_alias_a = new ArrayList ( );
     public ArrayList s_keep_table_a = new ArrayList ( );
     public ArrayList s_name_a = new ArrayList ( );
@@ -209,7 +209,7 @@ public partial class ii_program_l
     /// "NOT WORK=.." KEEPS THE LINE ONLY UNDER PROGRAM=NOT; "02 .." ONLY IN THE SECOND REPEAT. ONLY THE
     /// LENGTH MARKS A CONDITION, SO "WORK =X" READS WORK AS ONE (FETCH_B TRIES 1-6, 10, 11).
     /// </summary>
-    private int sw_check_b ( int length_ii, string s_si, string s2_si )
+    private int sw_check_i ( int length_ii, string s_si, string s2_si )
     {
         int end_i = z_p.prog_n.i + length_ii;
         if ( z_p.length ( z_p.prog_s_n.s ) <= end_i || !z_p.e3c_b ( z_p.at_s_c ( z_p.prog_s_n.s, end_i ), ' ', '|' ) )
