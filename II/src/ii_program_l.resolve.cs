@@ -66,11 +66,10 @@ int step_i = 0;
 ii_zz_l pos_n = new ii_zz_l() , word_n = new ii_zz_l() , sep_n = new ii_zz_l();
 int bracket_min = 0;
 ii_data_l data_p;
-int index_i;
 // A "[start;length]" part after the name picks a substring of the result. '[' must be past
 // position 0, because a leading '[' is not split off and the whole text becomes the key. For
 // example "#NAME[2;3]" takes 3 characters starting at character 2.
-if ( bracket_min < ( pos_n.i = index_i = z_p.index2c_i( input_s , '[' ) ) )
+if ( bracket_min < ( pos_n.i = z_p.index2c_i( input_s , '[' ) ) )
 	{
 	bool ok_b = true;
 	key_s = z_p.upper_s( z_p.trim_s( z_p.substring3_s( input_s , 0 , pos_n.i ) ) );
@@ -205,8 +204,8 @@ if ( z_p.length( key_s ) > 2 )
 	// A suffix starts at an '@' found at index 1 or later, so a leading '@' stays part of the
 	// name. It is not split off when the key ends in ')', so function arguments may contain '@'.
 	// For example "#QTY@LENGTH" looks up "#QTY" and then applies "@LENGTH".
-	i = index_i = z_p.index3c_i( key_s , '@' , 1 );
-	if ( not_found_i != index_i && ! z_p.ends_with_b( key_s , ")" ) )
+	i = z_p.index3c_i( key_s , '@' , 1 );
+	if ( not_found_i != i && ! z_p.ends_with_b( key_s , ")" ) )
 		{
 		suffix_s = z_p.upper_s( z_p.substring2_s( key_s , i ) );
 		key_s = z_p.upper_s( z_p.substring3_s( key_s , 0 , i ) );
@@ -2566,10 +2565,9 @@ if ( z_p.starts_with_b( key_s , "_" ) )
 					{
 					ii_zz_l sub_n = new ii_zz_l() , sub_type_n = new ii_zz_l();
 					bool found_b = get_data_b( sub_n , sub_type_n , z_p.substring3_s( parts_sx[ ix ] , 1 , z_p.length( parts_sx[ ix ] ) - 2 ) );
-					string sub_s = sub_n.s;
 					if ( found_b )
 						{
-						values_sx[ ix ] = sub_s;
+						values_sx[ ix ] = sub_n.s;
 						}
 					else
 						{
@@ -2766,7 +2764,6 @@ if ( z_p.starts_with_b( key_s , "_" ) )
 	i = 1;
 	if ( 0 < z_p.index2c_i( key_s , '&' ) )
 		{
-		string head_s = "";
 		dot_i = -5;
 		if ( i >= z_p.length( key_s ) )
 			{
@@ -2792,9 +2789,8 @@ if ( z_p.starts_with_b( key_s , "_" ) )
 			z_p.t_v( z_p.PR , "get_data_b)16" );
 			return set_data_err_b( s2_si );
 			}
-		index_i = i + 1;
-		i = index_i;
-		if ( index_i >= z_p.length( key_s ) )
+		i++;
+		if ( i >= z_p.length( key_s ) )
 			{
 			return set_data_err_b( s2_si );
 			}
@@ -2833,9 +2829,8 @@ if ( z_p.starts_with_b( key_s , "_" ) )
 			else if ( 'G' == z_p.at_s_c( key_s , i ) )
 				{
 				op_s = ">";
-				index_i = i + 1;
-				i = index_i;
-				if ( index_i < z_p.length( key_s ) && 'E' == z_p.at_s_c( key_s , i ) )
+				i++;
+				if ( i < z_p.length( key_s ) && 'E' == z_p.at_s_c( key_s , i ) )
 					{
 					op2_s = "=";
 					i++;
@@ -2844,9 +2839,8 @@ if ( z_p.starts_with_b( key_s , "_" ) )
 			else if ( 'L' == z_p.at_s_c( key_s , i ) )
 				{
 				op_s = "<";
-				index_i = i + 1;
-				i = index_i;
-				if ( index_i < z_p.length( key_s ) )
+				i++;
+				if ( i < z_p.length( key_s ) )
 					{
 					if ( 'E' == z_p.at_s_c( key_s , i ) )
 						{
@@ -2917,7 +2911,6 @@ if ( z_p.starts_with_b( key_s , "_" ) )
 		if ( 1 == found_i )
 			{
 			data_p = da_set_data_data_p;
-			value2_s = set_data_data_s;
 			type_c_ni.c = set_data_type_c;
 			value2_s = z_mt_p.sql_data_s( data_p , kind_s );
 			}
@@ -2925,7 +2918,7 @@ if ( z_p.starts_with_b( key_s , "_" ) )
 			{
 			column_s = z_mt_p.set_alias_column_name_s( column_s );
 			}
-		value_s = head_s + ( -9 == dot_i ? "" : z_p.substring2_s( column_s , -1 <= dot_i ? dot_i + 1 : 0 ) ) + op_s + op2_s + value2_s;
+		value_s = ( -9 == dot_i ? "" : z_p.substring2_s( column_s , -1 <= dot_i ? dot_i + 1 : 0 ) ) + op_s + op2_s + value2_s;
 		step_i = SET_OK_7;
 		break;
 		}

@@ -95,7 +95,7 @@ public class ii_sql2p_l	{
 		string login_si)
 	{
 		string								knj;
-		int									cnt;
+		int									status_i;
 		int									i;
 		int									STATUS_START_0						= 0;
 		int									STATUS_NEXT_READ_1					= 1;
@@ -210,14 +210,14 @@ public class ii_sql2p_l	{
 
 				if (sql2_z_p.starts_with_b(sql2_z_p.substring2_s(knj, i), "TRAN"))	{
 					// A second BEGIN inside an open transaction is ignored rather than nested.
-					if (0 == sql2_sw_transaction)	{
+					if (SQL2_OFF_0 == sql2_sw_transaction)	{
 						sql2_z_mt_p.trace_v(0, ":#####(BEGIN TRANSACTION)#####:");
 						exception_s			= "BeginTransaction()";
 						Transaction_n		= Connection_n.BeginTransaction();
 
 						Command_n.Transaction	= Transaction_n;
 
-						sql2_sw_transaction	= 1;
+						sql2_sw_transaction	= SQL2_ON_1;
 					}
 					return fin();
 				}
@@ -248,14 +248,14 @@ public class ii_sql2p_l	{
 			Command_n.Connection	= Connection_n;
 
 			exception_s				= "ExecuteReader()";
-			DataReader_n			= (IDataReader)Command_n.ExecuteReader();
+			DataReader_n			= Command_n.ExecuteReader();
 
 			// Reading ////////////////////////////////////////
 			sql2_z_p.db_record_cnt	= sql2_z_p.db_column_cnt = sql2_z_p.db_affected_cnt = 0;
 			sql2_z_p.db_error_s		= "";
 			sql2_z_p.db_i_error_s	= "";
 
-			cnt				= STATUS_START_0;
+			status_i				= STATUS_START_0;
 			sql2_z_p.db_column_cnt	= 0;
 
 			int						sql_column						= 0;
@@ -263,7 +263,7 @@ public class ii_sql2p_l	{
 			// Cells are read one per pass: 0 reads column metadata, 1 reads the next row, 2 emits
 			// the next cell of the current row.
 			while (true)	{
-				if (cnt <= STATUS_START_0)	{
+				if (status_i <= STATUS_START_0)	{
 					sql2_z_p.db_column_cnt	= DataReader_n.FieldCount;
 					if (0 == sql_column)	{
 						sql_column			= sql2_z_p.db_column_cnt;
@@ -293,7 +293,7 @@ public class ii_sql2p_l	{
 
 				exception_s			 = "Read()";
 
-				if (cnt <= STATUS_NEXT_READ_1)	{
+				if (status_i <= STATUS_NEXT_READ_1)	{
 					// A nonzero sql_limit stops reading at that many rows; fin() resets it to 0,
 					// so it applies to one call only.
 					if (0 != sql2_z_p.sql_limit && sql2_z_p.sql_limit <= sql2_z_p.db_record_cnt)	{
@@ -303,7 +303,7 @@ public class ii_sql2p_l	{
 					if ( ! DataReader_n.Read())	{
 						exception_s		= "NextResult()";
 						if (DataReader_n.NextResult())	{
-							cnt				= STATUS_START_0;
+							status_i				= STATUS_START_0;
 							continue;
 						}
 						return fin();
@@ -315,7 +315,7 @@ public class ii_sql2p_l	{
 				}
 
 				if (sql2_column >= sql2_z_p.db_column_cnt)	{
-					cnt			= STATUS_NEXT_READ_1;
+					status_i			= STATUS_NEXT_READ_1;
 				}
 				else	{
 					if (DataReader_n.IsDBNull(sql2_column))	{
@@ -350,23 +350,22 @@ public class ii_sql2p_l	{
 						// In list mode cells are appended flat; callers split rows by
 						// db_column_cnt.
 						sql2_z_p.add_s(s_data_ai, knj);
-						cnt				= STATUS_READING_2;
+						status_i				= STATUS_READING_2;
 					}
 					else	{
 						ii_zz_l				zz							= new ii_zz_l();
 						sql2_out_s				= sql2_out_s + sql2_z_p.csv_out_s(zz, knj, file_si);
-						string				s							= zz.s;
 						// The separator from csv_out_s goes between cells only; the line is
 						// written after the last column.
 						if (sql2_column != sql2_z_p.db_column_cnt)	{
-							sql2_out_s				= sql2_out_s + s;
+							sql2_out_s				= sql2_out_s + zz.s;
 						}
 						else	{
 							if ( ! sql2_write_n.write_b(sql2_out_s))	{
 								return error(sql_si);
 							}
 						}
-						cnt				= STATUS_READING_2;
+						status_i				= STATUS_READING_2;
 					}
 				}
 			}
@@ -452,7 +451,7 @@ public class ii_sql2p_l	{
 			return rc;
 		}
 
-		if (1 == sql2_sw_transaction)	{
+		if (SQL2_ON_1 == sql2_sw_transaction)	{
 			try	{
 				if (sql2_z_p.COMMIT == commit_ii)	{
 					sql2_z_mt_p.trace_v(0, ":#####(COMMIT TRANSACTION)" + s_i + "#####:");
@@ -470,7 +469,7 @@ public class ii_sql2p_l	{
 
 			// The transaction flag clears even if Commit or Rollback throws; the error is then in err_s
 			// and rc.
-			sql2_sw_transaction		= 0;
+			sql2_sw_transaction		= SQL2_OFF_0;
 		}
 		return rc;
 	}

@@ -89,7 +89,7 @@ public class ii_sql2x_l	{
 		string login_si)
 	{
 		string								knj;
-		int									cnt;
+		int									status_i;
 		int									i;
 		int									STATUS_START_0							= 0;
 		int									STATUS_NEXT_READ_1						= 1;
@@ -201,14 +201,14 @@ public class ii_sql2x_l	{
 
 				if (sql2_z_p.starts_with_b(sql2_z_p.substring2_s(knj, i), "TRAN"))	{
 					// Nested BEGIN while a transaction is open is ignored.
-					if (0 == sql2_sw_transaction)	{
+					if (SQL2_OFF_0 == sql2_sw_transaction)	{
 						sql2_z_mt_p.trace_v(0, ":#####(BEGIN TRANSACTION)#####:");
 						exception_s			= "BeginTransaction()";
 						Transaction_n		= Connection_n.BeginTransaction();
 
 						Command_n.Transaction	= Transaction_n;
 
-						sql2_sw_transaction	= 1;
+						sql2_sw_transaction	= SQL2_ON_1;
 					}
 					return fin();
 				}
@@ -246,7 +246,7 @@ public class ii_sql2x_l	{
 			sql2_z_p.db_error_s		= "";
 			sql2_z_p.db_i_error_s	= "";
 
-			cnt				= STATUS_START_0;
+			status_i				= STATUS_START_0;
 			sql2_z_p.db_column_cnt	= 0;
 
 			int				sql_column								= 0;
@@ -254,7 +254,7 @@ public class ii_sql2x_l	{
 			// Cells are read one per pass: 0 reads metadata, 1 advances a row, 2 emits the next
 			// cell.
 			while (true)	{
-				if (cnt <= STATUS_START_0)	{
+				if (status_i <= STATUS_START_0)	{
 					sql2_z_p.db_column_cnt	= DataReader_n.FieldCount;
 					if (0 == sql_column)	{
 						sql_column			= sql2_z_p.db_column_cnt;
@@ -282,7 +282,7 @@ public class ii_sql2x_l	{
 
 				exception_s				 = "Read()";
 
-				if (cnt <= STATUS_NEXT_READ_1)	{
+				if (status_i <= STATUS_NEXT_READ_1)	{
 					// A nonzero sql_limit caps rows for this call only; fin() resets it.
 					if (0 != sql2_z_p.sql_limit && sql2_z_p.sql_limit <= sql2_z_p.db_record_cnt)	{
 						return fin();
@@ -291,7 +291,7 @@ public class ii_sql2x_l	{
 					if ( ! DataReader_n.Read())	{
 						exception_s		= "NextResult()";
 						if (DataReader_n.NextResult())	{
-							cnt				= STATUS_START_0;
+							status_i				= STATUS_START_0;
 							continue;
 						}
 						return fin();
@@ -303,7 +303,7 @@ public class ii_sql2x_l	{
 				}
 
 				if (sql2_column >= sql2_z_p.db_column_cnt)	{
-					cnt						= STATUS_NEXT_READ_1;
+					status_i						= STATUS_NEXT_READ_1;
 				}
 				else	{
 					if (DataReader_n.IsDBNull(sql2_column))	{
@@ -335,23 +335,22 @@ public class ii_sql2x_l	{
 
 					if (SQL2_OFF_0 == sql2_sw_file)	{
 						sql2_z_p.add_s(s_data_ai, knj);
-						cnt				= STATUS_READING_2;
+						status_i				= STATUS_READING_2;
 					}
 					else	{
 						ii_zz_l				zz							= new ii_zz_l();
 						sql2_out_s				= sql2_out_s + sql2_z_p.csv_out_s(zz, knj, file_si);
-						string				s							= zz.s;
 						// Separators go between cells; the full line is written after the last
 						// column.
 						if (sql2_column != sql2_z_p.db_column_cnt)	{
-							sql2_out_s				= sql2_out_s + s;
+							sql2_out_s				= sql2_out_s + zz.s;
 						}
 						else	{
 							if ( ! sql2_write_n.write_b(sql2_out_s))	{
 								return error(sql_si);
 							}
 						}
-						cnt				= STATUS_READING_2;
+						status_i				= STATUS_READING_2;
 					}
 				}
 			}
@@ -453,7 +452,7 @@ public class ii_sql2x_l	{
 		}
 
 		// The flag clears even when Commit or Rollback throws.
-		if (1 == sql2_sw_transaction)	{
+		if (SQL2_ON_1 == sql2_sw_transaction)	{
 			try	{
 				if (sql2_z_p.COMMIT == commit_ii)	{
 					sql2_z_mt_p.trace_v(0, ":#####(COMMIT TRANSACTION)" + s_i + "#####:");
@@ -469,7 +468,7 @@ public class ii_sql2x_l	{
 				rc					= sql2_z_p.SW_ERROR_5;
 			}
 
-			sql2_sw_transaction		= 0;
+			sql2_sw_transaction		= SQL2_OFF_0;
 		}
 		return rc;
 	}

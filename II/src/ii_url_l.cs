@@ -52,8 +52,7 @@ public class ii_url_l	{
 			if ( ! url_z_p.e2s_b(proxy_si, ""))	{
 				url_z_p.err_s			= "WebProxy(" + proxy_si + ")";
 
-				WebProxy proxy = new WebProxy(proxy_si, true);
-				request.Proxy = proxy;
+				request.Proxy = new WebProxy(proxy_si, true);
 			}
 
 			if (url_z_p.e2s_b(get_post_si, "POST"))	{
